@@ -1,0 +1,387 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+
+public partial class Game : MonoBehaviour
+{
+	public virtual void rushSpeed ()
+	{
+		// Rush works only with at least 3 power, the first power level, and never while paused or
+		// after game over.
+		if(!gOver && !isPause && hPower[0] >= 3)
+			addSpeed(0);
+	}
+	
+	/// <summary>
+	/// Maps power to a level of power divided by 3, capped at 12: 20 gives 6, 36 or more gives 12,
+	/// and below 0 it stays 0.
+	/// </summary>
+	public virtual void LoadPowerImage ()
+	{
+		int h = 0;
+		if(hPower[0]>=36) h = 12;
+		else if(hPower[0]>=33 && hPower[0]<36) h = 11;
+		else if(hPower[0]>=30 && hPower[0]<33) h = 10;
+		else if(hPower[0]>=27 && hPower[0]<30) h = 9;
+		else if(hPower[0]>=24 && hPower[0]<27) h = 8;
+		else if(hPower[0]>=21 && hPower[0]<24) h = 7;
+		else if(hPower[0]>=18 && hPower[0]<21) h = 6;
+		else if(hPower[0]>=15 && hPower[0]<18) h = 5;
+		else if(hPower[0]>=12 && hPower[0]<15) h = 4;
+		else if(hPower[0]>=9 && hPower[0]<12) h = 3;
+		else if(hPower[0]>=6 && hPower[0]<9) h = 2;
+		else if(hPower[0]>=3 && hPower[0]<6) h = 1;
+		else if(hPower[0]>=0 && hPower[0]<3) h = 0;
+		// Returns early when the level is unchanged, so textures load only when power crosses a
+		// multiple of 3.
+		if(PowerLevel == h) return;
+		PowerLevel = h;
+		if(powerImgNum[PowerLevel] == null)
+			power36Img[PowerLevel] = (Texture2D) Resources.Load("GUI/Power" + System.String.Concat( 3 * PowerLevel), typeof(Texture2D));
+		if(powerImgNum[PowerLevel] == null)
+			powerImgNum[PowerLevel] = (Texture2D) Resources.Load("GUI/p" + System.String.Concat( PowerLevel), typeof(Texture2D));
+	}
+	
+	public virtual void runStage (object st)
+	{
+		// A positive state starts the race, -1 means too little money (window 4), -2 too little
+		// food (window 18). When starslevel is neither 0 nor 1, a failed check does nothing.
+		int state = checkFoodAndMoney(RuntimeServices.UnboxInt32(st));
+		if(state > 0){
+			// The road is reset and the static race state cleared before Start runs.
+			initRoad();
+			init(RuntimeServices.UnboxInt32(st));
+			Start();
+		}else if(state == -1){
+			if(starslevel == 0){
+				MainScene.state = MainScene.ST_STAGE;
+			    flaglll = true; 
+			    Application.LoadLevel(0);
+                // Screens wider than 960 are logged as iPad, all others as iPhone.
+                if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in ipad");
+                else flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in iphone");
+				
+				MainScene.openWindow(4, MainScene.WM_BACK);
+				MainScene.startTimes = 0;
+			}else if(starslevel == 1){
+				MainScene.state = MainScene.ST_STAGEPDL;
+				flaglll = true; 
+				Application.LoadLevel(0);
+				if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in ipad");
+                else flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in iphone");
+				MainScene.openWindow(4, MainScene.WM_BACK);
+				MainScene.startTimes = 0;
+			}
+		}else if(state == -2){
+			if(starslevel == 0){
+				MainScene.state = MainScene.ST_STAGE;
+				flaglll = true;
+				Application.LoadLevel(0);
+				 if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in ipad");
+                else flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in iphone");
+				MainScene.openWindow(18, MainScene.WM_BACK);
+				MainScene.startTimes = 0;
+			}else if(starslevel == 1){
+				MainScene.state = MainScene.ST_STAGEPDL;
+				flaglll = true;
+				Application.LoadLevel(0);
+				 if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in ipad");
+                else flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in iphone");
+				MainScene.openWindow(18, MainScene.WM_BACK);
+				MainScene.startTimes = 0;
+			}
+		}
+	}
+	/// <summary>
+	/// Puts the two road pieces back at z 0 and z -90, 90 apart, and stops any playing audio.
+	/// </summary>
+	public virtual void initRoad ()
+	{
+		int h = 0;
+		Vector3 f = road1.position;
+		f.z = h;
+		road1.position = f;
+		int k = -90;
+		Vector3 g = road2.position;
+		g.z = k;
+		road2.position = g;
+		myAudio.Stop();
+		myAudio.playOnAwake = false;
+	}
+	public static void  init (int stage)
+	{
+		hInited = false;
+		gInited = false;
+		hStage = stage;
+		gStart = false;
+		
+		addfails = false;
+		MainScene.startTimes = 0;
+		touchDDown = false;
+		touchUDown = false;
+		dizzy = false;
+	}
+	/// <summary>
+	/// Each call advances four counters; a frame changes every 7 calls and wraps by array length.
+	/// For example, counter 15 with a 3-frame array gives index 2.
+	/// </summary>
+	public virtual void FixedUpdate1 ()
+	{
+		curCounter++;
+	indexOfImg= (int)((curCounter/7)%fingerone.Length);
+		curCounter2++;
+	indexOfImg1= (int)((curCounter2/7)%fingertwo.Length);
+		curCounter3++;
+	indexOfImg2= (int)((curCounter3/7)%hsImg1.Length);
+		curCounter4++;
+	indexOfImg3= (int)((curCounter4/7)%hsImg2.Length);
+	}
+	
+	/// <summary>
+	/// Only indices 0 to 2 are drawn; other indices draw nothing for that call.
+	/// </summary>
+	public virtual void Drawbutton1 ()
+	{
+		int i;
+	i=indexOfImg;
+	if(i==0)
+		DrawHelper.drawImage3(fingerone[0],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
+	else if(i==1)
+		DrawHelper.drawImage3(fingerone[1],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
+	else if(i==2)
+		DrawHelper.drawImage3(fingerone[2],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
+	}
+	
+	/// <summary>
+	/// Only indices 0 and 1 are drawn.
+	/// </summary>
+	public virtual void Drawbutton2 ()
+	{
+		int i;
+	i=indexOfImg1;
+	if(i==0)
+		DrawHelper.drawImage3(fingertwo[0],(int)(DrawHelper.ScreenWidth - rushImg.width*DrawHelper.Scale/2 - 30*DrawHelper.Scale),(int)(DrawHelper.ScreenHeight - rushImg.height*DrawHelper.Scale - 40*DrawHelper.Scale));
+	else if(i==1)
+		DrawHelper.drawImage3(fingertwo[1],(int)(DrawHelper.ScreenWidth - rushImg.width*DrawHelper.Scale/2 - 30*DrawHelper.Scale),(int)(DrawHelper.ScreenHeight - rushImg.height*DrawHelper.Scale - 40*DrawHelper.Scale));
+	
+	}
+	
+	public virtual void Drawhs1 ()
+	{
+		int i;
+	i=indexOfImg2;
+	if(i==0)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg1[0]);
+	else if(i==1)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg1[1]);
+	else if(i==2)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg1[2]);
+	}
+	
+	/// <summary>
+	/// Draws frames 0 to 3 of hsImg2, in the same rectangle as Drawhs1.
+	/// </summary>
+	public virtual void Drawhs2 ()
+	{
+		int i;
+	i=indexOfImg3;
+	if(i==0)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg2[0]);
+	else if(i==1)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg2[1]);
+	else if(i==2)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg2[2]);
+	else if(i==3)
+		GUI.DrawTexture(new Rect(Screen.width - 160*DrawHelper.Scale + 11*DrawHelper.Scale,22*DrawHelper.Scale,117*DrawHelper.Scale,129*DrawHelper.Scale),hsImg2[3]);
+	}
+	
+	
+	/// <summary>
+	/// Runs once until gInited is cleared again by init.
+	/// </summary>
+	public virtual void initGame ()
+	{
+		if(gInited)
+			return ;
+		// Needs an OS name of at least three characters. Desktop builds run at speed 1 with a 600
+		// limit, devices at GAME_SPEED with 300.
+		OS = SystemInfo.operatingSystem.Substring(0, 3);
+        if (OS == "Win" || OS == "Mac")
+        {
+			gameSpeed = 1;
+			RTMAX = 600;
+		} else {
+			gameSpeed = GAME_SPEED;
+			RTMAX = 300;
+		}
+		loadGame();
+		hTexture = new Texture2D[7];
+		hTexture[0] = hTexture1;
+		hTexture[1] = hTexture2;
+		hTexture[2] = hTexture3;
+		hTexture[3] = hTexture4;
+		hTexture[4] = hTexture5;
+		hTexture[5] = hTexture6;
+		hTexture[6] = hTexture7;
+		hHorse = new Transform[6];
+		hHorse[0] = horse1;
+		hHorse[1] = horse2;
+		hHorse[2] = horse3;
+		hHorse[3] = horse4;
+		hHorse[4] = horse5;
+		hHorse[5] = horse6;
+		gInited = true;
+	}
+	
+	public virtual void initMoneyBox (int stage)
+	{
+		object i = null;
+		// The integer Range excludes its upper bound, so 6 to 11 money boxes are made.
+		i = UnityEngine.Random.Range(6, 12);
+		monBox = new Transform[RuntimeServices.UnboxInt32(i)];
+		mobj = new GameObject[RuntimeServices.UnboxInt32(i)];
+		moneyobj = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb",typeof(GameObject));
+		
+		int k = 0;
+		float l = 0;
+		int h;
+		for(h=0;h<monBox.Length;h++){
+			if(k<30)
+				l = horse1.position.z + 20 + k*20;
+			// Boxes sit 20 apart in z, each placed randomly 20 to 30 beyond its step, with x from
+			// -6 to 5.
+			Vector3 position = new Vector3((float)UnityEngine.Random.Range(-6,6),0.8067284f,UnityEngine.Random.Range(l + 20, l + 30));
+			GameObject moneyObj = (GameObject)Instantiate(moneyobj, position, Quaternion.identity);
+			mobj[h] = moneyObj;
+			k += 1;
+			monBox[h] = mobj[h].transform;
+			monBox[h].localScale = new Vector3(1.447899f,1.447899f,1.447899f);
+		}
+	}
+	
+	public virtual void initBoxPos ()
+	{
+		if(gOver)
+			return ;
+		// Pickups spawn from 35 to 95 units ahead of the first horse.
+		float l = hHorse[0].position.z + 35;
+		// The integer Range gives x from -6 to 5.
+		int k = UnityEngine.Random.Range(-6, 6);
+		Vector3 n = strBox.position;
+		n.x = k;
+		strBox.position = n;
+		int h = UnityEngine.Random.Range(-6, 6);
+		Vector3 p = moneyBox.position;
+		p.x = h;
+		moneyBox.position = p;
+		int f = UnityEngine.Random.Range(-6, 6);
+		Vector3 r = foodBox.position;
+		r.x = f;
+		foodBox.position = r;
+		int g = UnityEngine.Random.Range(-6, 6);
+		Vector3 t = speedBox.position;
+		t.x = g;
+		speedBox.position = t;
+		// On starslevel 0 the trap and mushroom are parked at -100 on every axis to keep them off
+		// the track.
+		if(starslevel == 0){
+			Vector3 v = trapBox.position;
+			v.x = -100;
+			trapBox.position = v;
+			Vector3 x = mushroom.position;
+			x.x = -100;
+			mushroom.position = x;
+			Vector3 z = trapBox.position;
+			z.y = -100;
+			trapBox.position = z;
+			Vector3 ab = mushroom.position;
+			ab.y = -100;
+			mushroom.position = ab;
+			Vector3 ad = trapBox.position;
+			ad.z = -100;
+			trapBox.position = ad;
+			Vector3 af = mushroom.position;
+			af.z = -100;
+			mushroom.position = af;
+		}else{
+			int trapX = UnityEngine.Random.Range(-5, 5);
+			Vector3 ae = trapBox.position;
+			ae.x = trapX;
+			trapBox.position = ae;
+			int mushroomX = UnityEngine.Random.Range(-4, 4);
+			Vector3 ag = mushroom.position;
+			ag.x = mushroomX;
+			mushroom.position = ag;
+			float j = UnityEngine.Random.Range(l, l + 60);
+			Vector3 ai = trapBox.position;
+			ai.z = j;
+			trapBox.position = ai;
+			float i = UnityEngine.Random.Range(l, l + 60);
+			Vector3 ak = mushroom.position;
+			ak.z = i;
+			mushroom.position = ak;
+		}
+		float e = UnityEngine.Random.Range(l, l + 60);
+		Vector3 am = strBox.position;
+		am.z = e;
+		strBox.position = am;
+		float d = UnityEngine.Random.Range(l, l + 60);
+		Vector3 ao = speedBox.position;
+		ao.z = d;
+		speedBox.position = ao;
+		float c = UnityEngine.Random.Range(l, l + 60);
+		Vector3 aq = moneyBox.position;
+		aq.z = c;
+		moneyBox.position = aq;
+		// Range(1,5) yields 1 to 4, so the food box moves forward only one time in four. Otherwise
+		// it keeps its old z.
+		if(UnityEngine.Random.Range(1,5) == 2){
+			float b = UnityEngine.Random.Range(l, l + 60);
+			Vector3 @as = foodBox.position;
+			@as.z = b;
+			foodBox.position = @as;
+		}
+	}
+	
+	/// <summary>
+	/// hid indexes hHorse, which initGame sizes to six horses. Playing also sets looping.
+	/// </summary>
+	public static  void setHorsePlay (object hid, object play)
+	{
+		if(RuntimeServices.ToBool(play)){
+			hHorse[RuntimeServices.UnboxInt32(hid)].animation.Play();
+			hHorse[RuntimeServices.UnboxInt32(hid)].animation.wrapMode = WrapMode.Loop;
+		}else{
+			hHorse[RuntimeServices.UnboxInt32(hid)].animation.Stop();
+		}
+	}
+	
+	public static  void setAllHorsePlay (object play)
+	{
+		int i;
+		for(i=0;i<H_MAX;i++)
+			setHorsePlay(i, play);
+	}
+	
+	public static  void setAllHorseRewind ()
+	{
+		int i;
+		for(i=0;i<H_MAX;i++)
+			hHorse[i].animation.Rewind();
+	}
+	
+	public static  int checkFoodAndMoney (int stage)
+	{
+		// Stage is 1-based here. Money is checked before food, so lacking both returns -1.
+		if(myMoney - hStageD[stage-1] < 0){
+			Debug.Log("Your don't have enugh money!");
+			return -1;
+		}
+		// A horse's id lowers the food cost: a stage needing 5 food with horse id 2 needs only 3.
+		if(myFood - (hStageF[stage-1] - MainScene.nowHorseId) < 0){
+			Debug.Log("Your don't have enugh food!");
+			return -2;
+		}
+		return 1;
+	}
+}

@@ -1,0 +1,299 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Horse
+	:
+	MonoBehaviour
+{
+    public Transform strBox;
+    public Transform speedBox;
+    public Transform foodBox;
+    public Transform moneyBox;
+    public Transform mushroom;
+    public Transform trapBox;
+    public AudioSource myAudio;
+    public AudioSource getAudio;
+    [System.NonSerialized]
+    public static int drtime = 0;
+    [System.NonSerialized]
+    public static bool isDropping = false;
+    [System.NonSerialized]
+    public static int number = 0;
+    [System.NonSerialized]
+    public static float temphsd = 0;
+    [System.NonSerialized]
+    public static float temphsad = 0;
+    
+    /// <summary>
+    /// This mirrors GamePDL.dizzychange but works on the static Game state, so every Horse instance
+    /// that calls it in the same frame counts dizzytime down again.
+    /// </summary>
+    public static void  dizzychange()
+	{
+		if ((Game.dizzytime > 0))
+		{
+			Game.dizzytime--;
+			Game.dizzy = true;
+		}
+		else
+		{
+			Game.dizzy = false;
+		}
+	}
+
+	/// <summary>
+	/// Slowdown lasts for drtime frames at 0.1 below the speed saved when the trap was hit. After
+	/// that the saved speed is restored to whichever horse triggered the trap last.
+	/// </summary>
+	public virtual void  dropSpeed()
+	{
+		if ((Horse.drtime > 0))
+		{
+			Horse.drtime--;
+			Game.hSpeed[Horse.number] = temphsd - .1f;
+			isDropping = true;
+		}
+		else
+		{
+			Game.hSpeed[Horse.number] = temphsd;
+			isDropping = false;
+		}
+	}
+
+	public virtual void  Update()
+	{
+		int jj = Game.curState;
+		if (jj == Game.STATE_GAMBLE)
+		{
+			return;
+		}
+		if (jj == Game.STATE_GAMBLE_RACE)
+		{
+			return;
+		}
+		if (jj == Game.STATE_RACE)
+		{
+			float h;
+			if ((!Game.gStart || !Game.hInited || !Game.gInited || Game.isPause))
+			{
+				return;
+			}
+			h = UnityEngine.Random.Range((float).1f, (float).3f);
+			// The horse index comes from the sixth character of the object name, which must be a
+			// digit from 1 to 9. For example a name like "horse3" gives k=2.
+			int k = UnityScript.Lang.UnityBuiltins.parseInt(gameObject.transform.name.Substring(5, 1)) - 1;
+			// The assignment increments hTimes on every frame. The running sound starts once, on
+			// the player's 20th frame, and playOnAwake then serves as the already-started flag.
+			if ((((Game.hTimes[k] = Game.hTimes[k] + 1) == 20) && k == 0 && !myAudio.playOnAwake))
+			{
+				myAudio.Play();
+				myAudio.playOnAwake = true;
+			}
+			if ((k == 0))
+			{
+				ParticleEmitter horseEmit = (ParticleEmitter) ((Component) Game.hHorse[k]).GetComponentInChildren(typeof(ParticleEmitter));
+				if ((Game.hSpeedAdd[k] <= 0))
+				{
+					horseEmit.emit = false;
+				}
+				else
+				{
+					horseEmit.emit = true;
+					horseEmit.minSize = 1 + Game.hSpeedAdd[k] * 20;
+					horseEmit.maxSize = 1 + Game.hSpeedAdd[k] * 20;
+					horseEmit.minEmission = (float) (15 + UnityScript.Lang.UnityBuiltins.parseInt(Game.hSpeedAdd[k] * 50));
+					horseEmit.maxEmission = (float) (15 + UnityScript.Lang.UnityBuiltins.parseInt(Game.hSpeedAdd[k] * 50));
+				}
+			}
+			h = gameObject.transform.position.z + (Game.hSpeed[k] + Game.hSpeedAdd[k]) * Game.gameSpeed;
+			Vector3 v = gameObject.transform.position;
+            v.z = h;
+            gameObject.transform.position = v;
+			{
+				// Each horse finishes only once, because hRunning is cleared at that point. Its
+				// finishing place is the running count hEnds.
+				if ((((k < 0) || (k >= Game.H_MAX) || gameObject.transform.position.z >= Game.RaceM) && Game.hRunning[k] == 1))
+				{
+					Game.hRunning[k] = 0;
+					Game.hEnds++;
+					Game.hSort[k] = Game.hEnds;
+					Game.myTimes++;
+					if (k == 0)
+					{
+						Game.getMoney = 0;
+						Game.getPts = 0;
+						Game.hMySort = Game.hEnds;
+						// Prize for 1st, 2nd and 3rd place is the stage prize divided by 1, 2 and
+						// 3, with integer division. Points are stage times 3, 2 and 1. Example: a
+						// stage-2 prize of 900 gives 900, 450 or 300, and 6, 4 or 2 points. Tame
+						// points are capped at that horse's maximum.
+						if ((Game.hMySort == 1))
+						{
+							Game.getMoney = Game.hStageG[Game.hStage - 1];
+							Game.getPts = Game.hStage * 3;
+							Game.myMoney += Game.getMoney;
+							Game.my1++;
+							Game.myPts += Game.getPts;
+							Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
+							if ((Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId]))
+							{
+								Game.horsetame[MainScene.nowHorseId] = Game.horsetame_max[MainScene.nowHorseId];
+							}
+							Game.horsewinprice[MainScene.nowHorseId] = Game.horsewinprice[MainScene.nowHorseId] + Game.getMoney;
+						}
+						else if ((Game.hMySort == 2))
+						{
+							Game.getMoney = (Game.hStageG[Game.hStage - 1]) / 2;
+							Game.getPts = Game.hStage * 2;
+							Game.myMoney += Game.getMoney;
+							Game.my2++;
+							Game.myPts += Game.getPts;
+							Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
+							if ((Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId]))
+							{
+								Game.horsetame[MainScene.nowHorseId] = Game.horsetame_max[MainScene.nowHorseId];
+							}
+							Game.horsewinprice[MainScene.nowHorseId] = Game.horsewinprice[MainScene.nowHorseId] + Game.getMoney;
+						}
+						else if ((Game.hMySort == 3))
+						{
+							Game.getMoney = (Game.hStageG[Game.hStage - 1]) / 3;
+							Game.getPts = Game.hStage;
+							Game.myMoney += Game.getMoney;
+							Game.my3++;
+							Game.myPts += Game.getPts;
+							Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
+							if ((Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId]))
+							{
+								Game.horsetame[MainScene.nowHorseId] = Game.horsetame_max[MainScene.nowHorseId];
+							}
+							Game.horsewinprice[MainScene.nowHorseId] = Game.horsewinprice[MainScene.nowHorseId] + Game.getMoney;
+						}
+						Game.overTimes = 0;
+						float ttz = 0;
+						Vector3 v0 = strBox.position;
+                        v0.z = ttz;
+                        strBox.position = v0;
+						ttz = 0;
+						v0 = speedBox.position;
+                        v0.z = ttz;
+                        speedBox.position = v0;
+						ttz = 0;
+						v0 = foodBox.position;
+                        v0.z = ttz;
+                        foodBox.position = v0;
+						ttz = 0;
+						v0 = moneyBox.position;
+                        v0.z = ttz;
+                        moneyBox.position = v0;
+						ttz = 0;
+						v0 = mushroom.position;
+                        v0.z = ttz;
+                        mushroom.position = v0;
+						ttz = 0;
+						v0 = trapBox.position;
+                        v0.z = ttz;
+                        trapBox.position = v0;
+						Game.gOver = true;
+						// The next stage unlocks only for a top-3 finish on the newest open stage.
+						// At starslevel 1 that also needs openStage to be at least 16.
+						if (Game.hMySort <= 3 && Game.gOver && Game.hStage == Game.openStage && Game.openStage < Game.H_STAGE_MAX)
+						{
+							if ((Game.starslevel == 0))
+							{
+								Game.openStage++;
+							}
+							else if ((Game.starslevel == 1 && Game.openStage - 1 > 14))
+							{
+								Game.openStage++;
+							}
+						}
+						Game.saveGame();
+						Resources.UnloadUnusedAssets();
+					}
+				}
+			}
+			float tm;
+			float tj;
+			// Pickups register within 2 units on both axes; the mushroom along z needs 1. A
+			// collected item is moved to z=-100 so it cannot trigger again.
+			tm = Mathf.Abs(gameObject.transform.position.z - strBox.position.z);
+			tj = Mathf.Abs(gameObject.transform.position.x - strBox.position.x);
+			if (!((tm > 2)) && !((tj > 2)))
+			{
+				float ttz = -100;
+				Vector3 v0 = strBox.position;
+                v0.z = ttz;
+                strBox.position = v0;
+				Game.hPower[k] = 36;
+			}
+			tm = Mathf.Abs(gameObject.transform.position.z - speedBox.position.z);
+			tj = Mathf.Abs(gameObject.transform.position.x - speedBox.position.x);
+			if (!((tm > 2)) && !((tj > 2)))
+			{
+				float ttz = -100;
+				Vector3 v0 = speedBox.position;
+                v0.z = ttz;
+                speedBox.position = v0;
+				Game.hSpeedAdd[k] = Game.H_ADD_MAX * 2;
+			}
+			tm = Mathf.Abs(gameObject.transform.position.z - trapBox.position.z);
+			tj = Mathf.Abs(gameObject.transform.position.x - trapBox.position.x);
+			if (!((tm > 2)) && !((tj > 2)))
+			{
+				float ttz = -100;
+				Vector3 v0 = trapBox.position;
+                v0.z = ttz;
+                trapBox.position = v0;
+				Game.droptime = 160;
+				drtime = 500;
+				Game.dropnumber = k;
+				number = k;
+				isDropping = true;
+				temphsd = Game.hSpeed[k];
+			}
+			tm = Mathf.Abs(gameObject.transform.position.z - mushroom.position.z);
+			tj = Mathf.Abs(gameObject.transform.position.x - mushroom.position.x);
+			if (!((tm > 1)) && !((tj > 2)))
+			{
+				float ttz = -100;
+				Vector3 v0 = mushroom.position;
+                v0.z = ttz;
+                mushroom.position = v0;
+				Game.dizzytime = 500;
+			}
+			tm = Mathf.Abs(gameObject.transform.position.z - moneyBox.position.z);
+			tj = Mathf.Abs(gameObject.transform.position.x - moneyBox.position.x);
+			if (!((tm > 2)) && !((tj > 2)))
+			{
+				float ttz = -100;
+				Vector3 v0 = moneyBox.position;
+                v0.z = ttz;
+                moneyBox.position = v0;
+				if (k == 0)
+				{
+					Game.myMoney += 100;
+				}
+			}
+			tm = Mathf.Abs(gameObject.transform.position.z - foodBox.position.z);
+			tj = Mathf.Abs(gameObject.transform.position.x - foodBox.position.x);
+			if (!((tm > 2)) && !((tj > 2)))
+			{
+				float ttz = -100;
+				Vector3 v0 = foodBox.position;
+                v0.z = ttz;
+                foodBox.position = v0;
+				if (k == 0)
+				{
+					// Food gained is a hundredth of the stage value, using integer division.
+					Game.myFood += (Game.hStageM[Game.hStage - 1]) / 100;
+				}
+			}
+			if ((isDropping))
+			{
+				dropSpeed();
+			}
+			dizzychange();
+		}
+	}
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MainCamvas1
+	:
+	MonoBehaviour
+{
+    public GameObject[] gbs = null;
+    public int count = 0;
+    [System.NonSerialized]
+    public static MainCamvas1 instance = null;
+    public UnityScript.Lang.Array aa = null;
+    public int gcount = 0;
+
+    public virtual void  Start()
+	{
+		MainCamvas1.instance = this;
+		this.aa = new UnityScript.Lang.Array();
+		this.count = gbs.Length;
+		// Which panels stay visible depends on the horse chosen in MainCamvas. For ID 3, panels 0
+		// and 2 stay. For IDs above 3, only panel ID-1 stays. Otherwise panels 0 and 1 stay.
+		if ((MainCamvas.horseID > 2))
+		{
+			if ((MainCamvas.horseID == 3))
+			{
+				this.SS(1, false);
+				for (int i = 3; i < this.count; i++)
+				{
+					this.SS(i, false);
+				}
+			}
+			else
+			{
+				for (int i1 = 0; i1 < this.count; i1++)
+				{
+					// Only hidden panels are pushed into aa, so the index used in OO no longer
+					// matches the gbs index once a panel has been skipped.
+					if (i1 != MainCamvas.horseID - 1)
+					{
+						this.SS(i1, false);
+					}
+				}
+			}
+		}
+		else
+		{
+			for (int i2 = 2; i2 < this.count; i2++)
+			{
+				this.SS(i2, false);
+			}
+		}
+		Debug.Log(("ID:" + MainCamvas.horseID));
+	}
+
+    public static void SSS(int index, bool flag)
+	{
+		MainCamvas1.instance.OO(index, flag);
+	}
+
+    public virtual void OO(int index, bool flag)
+	{
+		Debug.Log(("-----" + aa.length + "-----"));
+		Component[] components = null;
+		object uuuuuu = this.aa[index];
+		if (!((uuuuuu is Component[])))
+		{
+			uuuuuu = Boo.Lang.Runtime.RuntimeServices.Coerce(uuuuuu, typeof(Component[]));
+		}
+		components = (Component[]) uuuuuu;
+		this.gcount = components.Length;
+		((GameObject) this.gbs[index]).active = flag;
+		for (int jj = 0; jj < this.gcount; jj++)
+		{
+			((Component) components[jj]).active = flag;
+		}
+	}
+
+    public virtual void SS(int index, bool flag)
+	{
+		Component[] components = null;
+		((GameObject) this.gbs[index]).active = flag;
+		components = ((GameObject) this.gbs[index]).GetComponentsInChildren(typeof(Component));
+		this.aa.Push(components);
+		this.gcount = components.Length;
+		Debug.Log(("-----" + this.gcount + "-----" + flag));
+		if ((this.gcount <= 0))
+		{
+			return;
+		}
+		for (int jj = 0; jj < this.gcount; jj++)
+		{
+			((Component) components[jj]).gameObject.active = flag;
+		}
+	}
+}

@@ -1,0 +1,323 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+public partial class MainScene : MonoBehaviour
+{
+	public virtual  void  setChnageNameData( object x  ,  object y  ,  object w  ,  object h ) 
+	{
+		changeNameX = RuntimeServices.UnboxSingle(x);
+		changeNameY = RuntimeServices.UnboxSingle(y);
+		changeNameW = RuntimeServices.UnboxSingle(w);
+		changeNameH = RuntimeServices.UnboxSingle(h);
+	}
+	
+	public virtual  void  AddFood() 
+	{
+		Game.myhorsefood[nowHorseId] = Game.myhorsefood[nowHorseId] + 10;
+		Game.myFood -= 10;
+		if (Game.myFood < 10)
+		{
+			openWindow(10, WM_BACKBUY);
+		}
+		PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("my", (nowHorseId + 1)), "horsefood"), Game.myhorsefood[nowHorseId]);
+		PlayerPrefs.SetInt("myFood", Game.myFood);
+	}
+	
+	public static  void  showIndi() 
+	{
+		showWindow = true;
+		windowId = -1;
+		isIndi = true;
+	}
+	
+	public static  void  buySuccess( object item ) 
+	{
+		isIndi = false;
+		int gold = 0;
+		int food = 0;
+		
+		if (RuntimeServices.EqualityOperator(item, "buy10000cash"))
+		{
+			gold = 10000;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy36000cash"))
+		{
+			gold = 36000;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy90000cash"))
+		{
+			gold = 90000;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy200000cash"))
+		{
+			gold = 200000;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy450000gold"))
+		{
+			gold = 450000;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy100food"))
+		{
+			food = 100;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy360food"))
+		{
+			food = 360;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy900food"))
+		{
+			food = 900;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy2000food"))
+		{
+			food = 2000;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buy4500food"))
+		{
+			food = 4500;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "reg"))
+		{
+			PlayerPrefs.SetInt("REG", 1);
+			isReg = 1;
+			showpress = true;
+			showHit(Texts[207]);
+		}
+		flurryContainer1 = Resources.Load("Flurry/flurry") as GameObject;
+		if (!buytimes)
+		{
+			return ;
+		}
+		buytimes = false;
+		if (gold != 0)
+		{
+			Game.myMoney += gold;
+			PlayerPrefs.SetInt("myMoney", Game.myMoney);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", gold), "gold in ipad"));
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", gold), "gold in iphone"));
+			}
+			showHit(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Texts[213], gold), Texts[215]));
+		}
+		
+		if (food != 0)
+		{
+			Game.myFood += food;
+			PlayerPrefs.SetInt("myFood", Game.myFood);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", food), "food in ipad"));
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", food), "food in iphone"));
+			}
+			showHit(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Texts[213], food), Texts[214]));
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buyspanishhorse1plus"))
+		{
+			Game.buyHorse[1] = 1;
+			PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse2 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse2 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime2 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "buygermanhorse1plus"))
+		{
+			Game.buyHorse[2] = 1;
+			PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse3 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse3 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime3 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.zombiehorse"))
+		{
+			Game.buyHorse[3] = 1;
+			PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse4 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse4 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime4 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.fulltame"))
+		{
+			Game.horsetame[nowHorseId] = Game.horsetame_max[nowHorseId];
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("my", (nowHorseId + 1)), "horsetame"), Game.horsetame[nowHorseId]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get horsetame", (nowHorseId + 1)), "in ipad"));
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get horsetame", (nowHorseId + 1)), "in iphone"));
+			}
+			showHit(Texts[209]);
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.liger"))
+		{
+			Game.buyHorse[4] = 1;
+			PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse5 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse5 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime5 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.eyeworm"))
+		{
+			Game.buyHorse[5] = 1;
+			PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse6 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse6 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime6 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.unicorn"))
+		{
+			Game.buyHorse[6] = 1;
+			PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse7 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse7 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime7 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.dinosaur"))
+		{
+			Game.buyHorse[7] = 1;
+			PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse8 in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horse8 in iphone");
+			}
+			showHit(Texts[209]);
+			buytime8 = true;
+		}
+		
+		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.giftpackage"))
+		{
+			Game.buyHorse[1] = 1;
+			PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
+			PlayerPrefs.SetInt("giftbuy", 1);
+			Game.myMoney += 20000;
+			Game.myFood += 200;
+			showHit(Texts[209]);
+			if (DrawHelper.ScreenWidth > 960)
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get gift in ipad");
+			}
+			else
+			{
+				flurryContainer1.SendMessage("FlurryLogEvent", "get gift in iphone");
+			}	
+		}
+		
+		showWindow = false;
+		Game.saveGame();
+	}
+	
+	public static  void  buyFailed() 
+	{
+		isIndi = false;
+		showWindow = false;
+	}
+	
+	public static  void  drawHit() 
+	{
+		if (hitTimes > 0)
+		{
+			hitTimes--;
+			if (DrawHelper.ScreenWidth > 500)
+			{
+				GUI.Box(new Rect(((DrawHelper.ScreenWidth - 420 * DrawHelper.Scale)) / 2, (DrawHelper.ScreenHeight - 80 * DrawHelper.Scale), (420 * DrawHelper.Scale), (40 * DrawHelper.Scale)), hitStr);
+			}
+			else
+			{
+				GUI.Box(new Rect(((DrawHelper.ScreenWidth - 420 * DrawHelper.Scale)) / 2, (DrawHelper.ScreenHeight - 80 * DrawHelper.Scale), (420 * DrawHelper.Scale), (60 * DrawHelper.Scale)), hitStr);
+			}
+		}
+	}
+	
+	public static  void  showMessage( object wid  ,  object wmode  ,  object info ) 
+	{
+		object message = info;
+		
+		if (!(message is System.String))
+		{
+			message = RuntimeServices.Coerce(message, typeof(System.String));
+		}
+		
+		infostr = ((string)(message));
+		openWindow(wid, wmode);
+	}
+	
+	public static  void  openWindow( object wid  ,  object wmode ) 
+	{
+		windowId = RuntimeServices.UnboxInt32(wid);
+		windowMode = RuntimeServices.UnboxInt32(wmode);
+		showWindow = true;
+	}
+	
+}
