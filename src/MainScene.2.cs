@@ -4,7 +4,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 	/// GUI.Button call returns true only on the pass that handles the click. All button rectangles
 	/// are in screen pixels scaled by DrawHelper.Scale.
 	/// </summary>
-	public virtual void DoWindow (object wid) {
+	public virtual void DoWindow (int wid) {
 		int buttonX;
 		int buttonY;
 		bool full;

@@ -324,7 +324,7 @@ public partial class MainScene : MonoBehaviour {
         }
     }
     //==========================================REG=====================================
-    public virtual void doREG()
+    public virtual void doREG(int id)
     {
         if (GUI.Button(new Rect(60 * DrawHelper.Scale, 600 * DrawHelper.Scale - 100 * DrawHelper.Scale, 120 * DrawHelper.Scale, 50 * DrawHelper.Scale), Texts[159]))
         {
