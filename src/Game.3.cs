@@ -377,8 +377,9 @@ public partial class Game : MonoBehaviour
 			Debug.Log("Your don't have enugh money!");
 			return -1;
 		}
-		// A horse's id lowers the food cost: a stage needing 5 food with horse id 2 needs only 3.
-		if(myFood - (hStageF[stage-1] - MainScene.nowHorseId) < 0){
+		// The food cost grows with the horse's id, as initRaceStart charges it: a stage needing 5
+		// food with horse id 2 needs 7.
+		if(myFood - (hStageF[stage-1] + MainScene.nowHorseId) < 0){
 			Debug.Log("Your don't have enugh food!");
 			return -2;
 		}

@@ -118,7 +118,7 @@ public class GamePDL
 
 	public virtual void OnGUI()
 	{
-		GUI.Label(new Rect(20 * DrawHelper.Scale, 35 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("My Money: ", (object) this.Mycash));
+		GUI.Label(new Rect(20 * DrawHelper.Scale, 35 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("My Money: ", (object) Game.myMoney));
 		GUI.Label(new Rect(20 * DrawHelper.Scale, 75 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("wo z: ", (object) this.gameObject.transform.position.z));
 		GUI.Label(new Rect(20 * DrawHelper.Scale, 115 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("wo x: ", (object) this.gameObject.transform.position.x));
 		GUI.Label(new Rect(20 * DrawHelper.Scale, 155 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("droptime: ", (object) droptime));
