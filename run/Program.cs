@@ -2,6 +2,7 @@
 // commands read from standard input, one a line.
 using System;
 using System.IO;
+using System.Linq;
 using EngineHost;
 using UnityEngine;
 
@@ -40,6 +41,7 @@ public static class Program
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#")) continue;
+            int errors = Host.Errors.Count;
             try
             {
                 Execute(words);
@@ -48,6 +50,7 @@ public static class Program
             {
                 Console.Error.WriteLine("cannot read: " + line);
             }
+            foreach (Exception e in Host.Errors.Skip(errors)) Console.Error.WriteLine("script error: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim());
         }
         if (Host.QuitRequested) Console.WriteLine("quit");
         return 0;

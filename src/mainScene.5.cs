@@ -34,8 +34,9 @@ public partial class MainScene : MonoBehaviour
 			// shorter screens they stay at their base rows.
 			if(DrawHelper.ScreenHeight>(640)){dispOffY2=dispOffY;print("dispOffY: "+dispOffY);}
 			// The four stat rows sit 62 scaled pixels apart (320, 382, 444, 506). Each hit box is
-			// widened 3 pixels above and 6 below the add image.
-			if(showpress && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+320*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+320*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
+			// widened 3 pixels above and 6 below the add image. Like the other stable buttons, they
+			// take no tap while a window is open.
+			if(showpress && !showWindow && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+320*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+320*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
 			{
 				buttonAudio();
 				flurryContainer.SendMessage("FlurryLogEvent","addpower");
@@ -46,7 +47,7 @@ public partial class MainScene : MonoBehaviour
 				if(!(Game.mySpeedPower[nowHorseId]>=Game.mySpeedPower_max[nowHorseId])){openWindow(0,WM_BACKBUY);}
 				if(!(Game.mySpeedPower[nowHorseId]<Game.mySpeedPower_max[nowHorseId])){openWindow(16,WM_BACK);}
 			}
-			if(showpress && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+382*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+382*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
+			if(showpress && !showWindow && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+382*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+382*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
 			{
 				buttonAudio();
 				flurryContainer.SendMessage("FlurryLogEvent","addspeed");
@@ -54,7 +55,7 @@ public partial class MainScene : MonoBehaviour
 				if(!(Game.mySpeed[nowHorseId]>=Game.mySpeed_max[nowHorseId])){openWindow(1,WM_BACKBUY);}
 				if(!(Game.mySpeed[nowHorseId]<Game.mySpeed_max[nowHorseId])){openWindow(16,WM_BACK);}
 			}
-			if(showpress && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+444*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+444*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
+			if(showpress && !showWindow && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+444*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+444*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
 			{
 				buttonAudio();
 				flurryContainer.SendMessage("FlurryLogEvent","addRecovery");
@@ -62,7 +63,7 @@ public partial class MainScene : MonoBehaviour
 				if(!(Game.myRecovery[nowHorseId]>=Game.myRecovery_max[nowHorseId])){openWindow(2,WM_BACKBUY);}
 				if(!(Game.myRecovery[nowHorseId]<Game.myRecovery_max[nowHorseId])){openWindow(16,WM_BACK);}
 			}
-			if(showpress && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+506*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+506*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
+			if(showpress && !showWindow && !(dx<x0+331*DrawHelper.Scale) && !(dx>x0+381*DrawHelper.Scale+addImg.width*DrawHelper.Scale) && !(dy<dispOffY2+506*DrawHelper.Scale-3*DrawHelper.Scale) && !(dy>dispOffY2+506*DrawHelper.Scale+6*DrawHelper.Scale+addImg.height*DrawHelper.Scale))
 			{
 				buttonAudio();
 				flurryContainer.SendMessage("FlurryLogEvent","addStamina");

@@ -78,11 +78,12 @@ public static class Play
         Host.Frames(100);
     }
 
-    // From the title through the stable to the map of the current starslevel.
+    // From the title through the stable to the map of the current starslevel, once the map takes
+    // taps again.
     public static void ToMap()
     {
         ToStable();
         Press("Start");
-        Host.Frames(80);
+        Host.Frames(200);
     }
 }

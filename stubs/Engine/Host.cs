@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 namespace EngineHost
@@ -35,6 +34,9 @@ namespace EngineHost
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static List<Drawn> drawing = new List<Drawn>();
         static readonly List<Vector2> taps = new List<Vector2>();
+        static readonly List<(Rect rect, Action contents)> windows = new List<(Rect, Action)>();
+        static readonly Dictionary<MonoBehaviour, List<(Rect rect, Action contents)>> shownWindows = new Dictionary<MonoBehaviour, List<(Rect, Action)>>();
+        static bool recording = true, clicking;
         static Vector2 windowOffset;
         internal static int? pendingLevel;
         internal static float Rotation;
@@ -43,6 +45,9 @@ namespace EngineHost
         public static TextWriter Log;
 
         public static bool QuitRequested { get; internal set; }
+
+        // The exceptions the scripts threw, oldest first.
+        public static readonly List<Exception> Errors = new List<Exception>();
 
         public static int Level { get; private set; } = -1;
 
@@ -62,6 +67,7 @@ namespace EngineHost
             if (!scenes.TryGetValue(index, out Action build)) throw new ArgumentException("No scene registered as " + index);
             foreach (GameObject go in objects.ToArray()) go.DestroyAll();
             objects.Clear();
+            shownWindows.Clear();
             Level = index;
             build();
         }
@@ -106,8 +112,11 @@ namespace EngineHost
             foreach (MonoBehaviour b in Running()) if (IsRunning(b)) Call(b, "Update");
             foreach (MonoBehaviour b in Running()) if (IsRunning(b)) Call(b, "FixedUpdate");
             drawing = new List<Drawn>();
-            Rotation = 0;
-            foreach (MonoBehaviour b in Running()) if (IsRunning(b)) Call(b, "OnGUI");
+            foreach (MonoBehaviour b in Running())
+            {
+                if (IsRunning(b) && taps.Count > 0) Gui(b, true);
+                if (IsRunning(b)) Gui(b, false);
+            }
             Screen = drawing;
             Input.touches.Clear();
             Input.keysDown.Clear();
@@ -118,6 +127,26 @@ namespace EngineHost
                 pendingLevel = null;
                 LoadLevel(level);
             }
+        }
+
+        // As in the engine, OnGUI runs once for a tap's own event, where the windows shown last get
+        // it first, then once to draw, where a script's windows come after it, on top.
+        static void Gui(MonoBehaviour b, bool tap)
+        {
+            recording = !tap;
+            clicking = tap;
+            Rotation = 0;
+            if (tap && shownWindows.TryGetValue(b, out var shown))
+                foreach (var window in shown) InWindow(window.rect, window.contents);
+            Call(b, "OnGUI");
+            clicking = false;
+            if (!tap)
+            {
+                foreach (var window in windows) InWindow(window.rect, window.contents);
+                shownWindows[b] = windows.ToList();
+            }
+            windows.Clear();
+            recording = true;
         }
 
         static List<MonoBehaviour> Running()
@@ -135,10 +164,16 @@ namespace EngineHost
             if (method != null) Invoke(b, method, new object[0]);
         }
 
+        // As in the engine, a script's exception is logged and the frame goes on without the rest of
+        // that call.
         internal static void Invoke(object target, MethodInfo method, object[] args)
         {
             try { method.Invoke(target, args); }
-            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            catch (TargetInvocationException e)
+            {
+                Errors.Add(e.InnerException);
+                Debug.LogError(e.InnerException);
+            }
         }
 
         internal static void Adopt(GameObject go) { objects.Add(go); }
@@ -147,12 +182,13 @@ namespace EngineHost
 
         internal static void Draw(string kind, Rect rect, string text)
         {
-            drawing.Add(new Drawn { Kind = kind, Rect = new Rect(rect.x + windowOffset.x, rect.y + windowOffset.y, rect.width, rect.height), Text = text, Angle = Rotation });
+            if (recording) drawing.Add(new Drawn { Kind = kind, Rect = new Rect(rect.x + windowOffset.x, rect.y + windowOffset.y, rect.width, rect.height), Text = text, Angle = Rotation });
         }
 
-        // True for the first button of the frame that holds a tap ending in it; the tap is used up.
+        // True for the first button of a tap's event that holds the tap's end; the tap is used up.
         internal static bool Click(Rect rect)
         {
+            if (!clicking) return false;
             var absolute = new Rect(rect.x + windowOffset.x, rect.y + windowOffset.y, rect.width, rect.height);
             int i = taps.FindIndex(absolute.Contains);
             if (i < 0) return false;
@@ -160,8 +196,10 @@ namespace EngineHost
             return true;
         }
 
+        internal static void Window(Rect rect, Action contents) { windows.Add((rect, contents)); }
+
         // A window's contents use coordinates relative to its rect.
-        internal static void InWindow(Rect rect, Action contents)
+        static void InWindow(Rect rect, Action contents)
         {
             Vector2 outer = windowOffset;
             windowOffset = new Vector2(outer.x + rect.x, outer.y + rect.y);

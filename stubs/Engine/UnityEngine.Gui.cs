@@ -66,7 +66,7 @@ namespace UnityEngine
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
         {
             EngineHost.Host.Draw("window", clientRect, text);
-            EngineHost.Host.InWindow(clientRect, () => func(id));
+            EngineHost.Host.Window(clientRect, () => func(id));
             return clientRect;
         }
 
