@@ -34,6 +34,7 @@ public static class Play
     // A new process on a new device: nothing saved yet.
     public static void Fresh(int level = Scenes.Menu)
     {
+        if (PrefsFile != null) File.Delete(PrefsFile);
         PrefsFile = Path.GetTempFileName();
         File.Delete(PrefsFile);
         Restart(level);
