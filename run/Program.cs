@@ -14,7 +14,8 @@ public static class Program
     {
         int width = 960, height = 640, level = Scenes.Menu;
         string prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".racing-prefs");
-        for (int i = 0; i + 1 < args.Length; i += 2)
+        if (args.Length % 2 != 0) { Console.Error.WriteLine(Usage); return 2; }
+        for (int i = 0; i < args.Length; i += 2)
         {
             string value = args[i + 1];
             switch (args[i])
@@ -31,7 +32,6 @@ public static class Program
                 default: Console.Error.WriteLine(Usage); return 2;
             }
         }
-        if (args.Length % 2 != 0) { Console.Error.WriteLine(Usage); return 2; }
         Host.SetScreen(width, height);
         Host.SetPrefsFile(prefs);
         Scenes.Register();

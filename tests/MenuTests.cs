@@ -1,3 +1,4 @@
+using System.Linq;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -163,6 +164,20 @@ public class MenuTests
         Window(14);
         Assert.True(Play.Shows("window", MainScene.Texts[205]));
         Assert.Equal(1000, Game.myMoney);
+    }
+
+    [Fact]
+    public void APaidPurchaseAddsWhatWasBought()
+    {
+        Play.Fresh();
+        Play.ToStable();
+        Host.Tap(906, 350);
+        Play.Press("360 food");
+        MainScene.tempII = 2;
+        Host.Frames(2);
+        Assert.Equal(50 + 360, Game.myFood);
+        Assert.Equal(50 + 360, PlayerPrefs.GetInt("myFood", 0));
+        Assert.False(MainScene.showWindow);
     }
 
     [Fact]
@@ -366,7 +381,10 @@ public class MenuTests
         Play.ToStable();
         Assert.Equal(42, Game.myFood);
         Window(13);
-        Host.Frames(30 * 60);
+        Host.Frames(10 * 60);
+        Assert.InRange(Game.H_FOOD_TIMEDEF, 15, 25);
+        Assert.Equal(Game.H_FOOD_TIMEDEF.ToString(), string.Concat(Host.Screen.Where(d => d.Text.StartsWith("numImg2#")).Select(d => d.Text.Substring(8))));
+        Host.Frames(20 * 60);
         Assert.Equal(43, Game.myFood);
         Assert.Equal(43, PlayerPrefs.GetInt("myFood", 0));
     }
