@@ -169,11 +169,13 @@ namespace EngineHost
         internal static void Invoke(object target, MethodInfo method, object[] args)
         {
             try { method.Invoke(target, args); }
-            catch (TargetInvocationException e)
-            {
-                Errors.Add(e.InnerException);
-                Debug.LogError(e.InnerException);
-            }
+            catch (TargetInvocationException e) { Fail(e.InnerException); }
+        }
+
+        static void Fail(Exception e)
+        {
+            Errors.Add(e);
+            Debug.LogError(e);
         }
 
         internal static void Adopt(GameObject go) { objects.Add(go); }
@@ -204,6 +206,7 @@ namespace EngineHost
             Vector2 outer = windowOffset;
             windowOffset = new Vector2(outer.x + rect.x, outer.y + rect.y);
             try { contents(); }
+            catch (Exception e) { Fail(e); }
             finally { windowOffset = outer; }
         }
 
