@@ -232,7 +232,7 @@ public class RaceTests
         for (int f = 0; f < 20000 && Game.hEnds < Game.H_MAX; f++)
         {
             Host.Frame();
-            rivalBoost = Mathf.Abs(Game.hSpeedAdd.Skip(1).Max()) > rivalBoost ? Game.hSpeedAdd.Skip(1).Max() : rivalBoost;
+            rivalBoost = System.Math.Max(rivalBoost, Game.hSpeedAdd.Skip(1).Max());
         }
         Assert.True(rivalBoost > Game.H_ADD_MAX);
         Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, Game.hSort.OrderBy(p => p));
