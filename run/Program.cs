@@ -32,6 +32,7 @@ public static class Program
                 default: Console.Error.WriteLine(Usage); return 2;
             }
         }
+        Host.RealTime = true;
         Host.SetScreen(width, height);
         Host.SetPrefsFile(prefs);
         Scenes.Register();

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 namespace EngineHost
@@ -40,6 +41,12 @@ namespace EngineHost
         static Vector2 windowOffset;
         internal static int? pendingLevel;
         internal static float Rotation;
+
+        // When set, frames keep the engine's pace, one every Time.deltaTime of real time, so the
+        // wall clock the scripts read moves with them; left off, they run as fast as they can.
+        public static bool RealTime;
+        static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        static double due;
 
         // Where Debug output goes; none unless the host asks.
         public static TextWriter Log;
@@ -101,6 +108,7 @@ namespace EngineHost
 
         public static void Frame(params Touch[] touches)
         {
+            if (RealTime) Pace();
             Input.touches.AddRange(touches);
             foreach (Touch t in touches)
                 if (t.phase == TouchPhase.Ended) taps.Add(new Vector2(t.position.x, UnityEngine.Screen.height - t.position.y));
@@ -127,6 +135,14 @@ namespace EngineHost
                 pendingLevel = null;
                 LoadLevel(level);
             }
+        }
+
+        static void Pace()
+        {
+            double now = clock.Elapsed.TotalSeconds;
+            if (due > now) Thread.Sleep(TimeSpan.FromSeconds(due - now));
+            else due = now;
+            due += Time.deltaTime;
         }
 
         // As in the engine, OnGUI runs once for a tap's own event, where the windows shown last get
