@@ -12,8 +12,20 @@ public static class Scenes
     public const int Race = 1;
     public const int FreeRun = 2;
 
+    // Art whose size decides whether a button or touch icon can be tapped where it is printed, at
+    // the size its layout implies; all other art is 64x64. dialog1 places the stable's right panel
+    // so that its + icons lie in their hit boxes (mainScene.5.cs); the gift picture and its buy
+    // button take the sizes MainScene.2.cs gives as its example.
+    static readonly (string name, int width, int height)[] ArtSizes =
+    {
+        ("GUI/dialog1", 440, 560),
+        ("GUI/giftpic1", 600, 400),
+        ("buyconsume", 200, 80),
+    };
+
     public static void Register()
     {
+        foreach (var art in ArtSizes) Host.PlaceholderSizes[art.name] = (art.width, art.height);
         Host.RegisterScene(Menu, BuildMenu);
         Host.RegisterScene(Race, BuildRace);
         Host.RegisterScene(FreeRun, BuildFreeRun);

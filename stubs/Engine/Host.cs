@@ -30,6 +30,10 @@ namespace EngineHost
     {
         public const int PlaceholderSize = 64;
 
+        // The sizes a start program gives to placeholders, by path or field name; all others are
+        // PlaceholderSize square.
+        public static readonly Dictionary<string, (int width, int height)> PlaceholderSizes = new Dictionary<string, (int, int)>();
+
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -233,7 +237,11 @@ namespace EngineHost
         {
             UnityEngine.Object made;
             if (type == typeof(RenderTexture)) made = new RenderTexture(PlaceholderSize, PlaceholderSize, 0);
-            else if (typeof(Texture).IsAssignableFrom(type)) made = new Texture2D(PlaceholderSize, PlaceholderSize);
+            else if (typeof(Texture).IsAssignableFrom(type))
+            {
+                var size = PlaceholderSizes.TryGetValue(name, out var given) ? given : (PlaceholderSize, PlaceholderSize);
+                made = new Texture2D(size.Item1, size.Item2);
+            }
             else if (type == typeof(GameObject)) made = new GameObject(name, false);
             else if (type == typeof(GUISkin)) made = new GUISkin();
             else if (type == typeof(Font)) made = new Font();
