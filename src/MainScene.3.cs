@@ -1642,7 +1642,8 @@ public partial class MainScene : MonoBehaviour
       labelShift = 10;
      else labelShift = 0;
      // Each offer has a real-money button (sendSMS with the product id) and a gold button. The
-     // gold button and both price labels hide once buytimeN is set.
+     // gold button and both price labels hide once buytimeN is set, and for the rest of the pass
+     // once a button has dropped the picture.
      if (windowId == 7)//spanish
       if (DrawHelper.ScreenWidth > 960)
       {
@@ -1658,7 +1659,7 @@ public partial class MainScene : MonoBehaviour
         spanishhorse = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime2 == false)
+       if (buytime2 == false && spanishhorse != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - spanishhorse.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
          (spanishhorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -1696,7 +1697,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime2 == false)
+        if (buytime2 == false && spanishhorse != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + spanishhorse.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           (spanishhorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 10000");
@@ -1716,7 +1717,7 @@ public partial class MainScene : MonoBehaviour
 
        }
 
-       if (buytime2 == false)
+       if (buytime2 == false && spanishhorse != null)
        {
         // The price label shifts left by 20 px on screens at least 800 px wide and by 12 px on
         // narrower ones.
@@ -1750,7 +1751,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime2 == false)
+        if (buytime2 == false && spanishhorse != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + spanishhorse.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
          labelShift + yShift + (spanishhorse.height * 0.8f * DrawHelper.Scale + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale, dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 10000");
        }
@@ -1770,7 +1771,7 @@ public partial class MainScene : MonoBehaviour
         germanhorse = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime3 == false)
+       if (buytime3 == false && germanhorse != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - germanhorse.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
          labelShift + (germanhorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -1803,7 +1804,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime3 == false)
+        if (buytime3 == false && germanhorse != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + germanhorse.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + (germanhorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 50000");
@@ -1825,7 +1826,7 @@ public partial class MainScene : MonoBehaviour
         Resources.UnloadUnusedAssets();
        }
 
-       if (buytime3 == false)
+       if (buytime3 == false && germanhorse != null)
        {
         if (DrawHelper.ScreenWidth >= 800)
          priceShift = -20;
@@ -1861,7 +1862,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime3 == false)
+        if (buytime3 == false && germanhorse != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + germanhorse.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + yShift + (germanhorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 50000");
@@ -1882,7 +1883,7 @@ public partial class MainScene : MonoBehaviour
         zombiehorse = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime4 == false)
+       if (buytime4 == false && zombiehorse != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - zombiehorse.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
         labelShift + (zombiehorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -1915,7 +1916,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime4 == false)
+        if (buytime4 == false && zombiehorse != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + zombiehorse.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + (zombiehorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 100000");
@@ -1935,7 +1936,7 @@ public partial class MainScene : MonoBehaviour
         zombiehorse = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime4 == false)
+       if (buytime4 == false && zombiehorse != null)
        {
         if (DrawHelper.ScreenWidth >= 800)
          priceShift = -20;
@@ -1968,7 +1969,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime4 == false)
+        if (buytime4 == false && zombiehorse != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + zombiehorse.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + yShift + (zombiehorse.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 100000");
@@ -1989,7 +1990,7 @@ public partial class MainScene : MonoBehaviour
         liger = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime5 == false)
+       if (buytime5 == false && liger != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - liger.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
          labelShift + (liger.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -2020,7 +2021,7 @@ public partial class MainScene : MonoBehaviour
           Resources.UnloadUnusedAssets();
          }
         }
-        if (buytime5 == false)
+        if (buytime5 == false && liger != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + liger.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + (liger.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 200000");
@@ -2041,7 +2042,7 @@ public partial class MainScene : MonoBehaviour
         Resources.UnloadUnusedAssets();
        }
 
-       if (buytime5 == false)
+       if (buytime5 == false && liger != null)
        {
         if (DrawHelper.ScreenWidth >= 800)
          priceShift = -20;
@@ -2076,7 +2077,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime5 == false)
+        if (buytime5 == false && liger != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + liger.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + yShift + (liger.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 200000");
@@ -2097,7 +2098,7 @@ public partial class MainScene : MonoBehaviour
         eyeworm = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime6 == false)
+       if (buytime6 == false && eyeworm != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - eyeworm.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
          labelShift + (eyeworm.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -2128,7 +2129,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime6 == false)
+        if (buytime6 == false && eyeworm != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + eyeworm.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + (eyeworm.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 500000");
@@ -2148,7 +2149,7 @@ public partial class MainScene : MonoBehaviour
         eyeworm = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime6 == false)
+       if (buytime6 == false && eyeworm != null)
        {
         if (DrawHelper.ScreenWidth >= 800)
          priceShift = -20;
@@ -2182,7 +2183,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime6 == false)
+        if (buytime6 == false && eyeworm != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + eyeworm.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + yShift + (eyeworm.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 500000");
@@ -2203,7 +2204,7 @@ public partial class MainScene : MonoBehaviour
         horse7 = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime7 == false)
+       if (buytime7 == false && horse7 != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - horse7.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
          labelShift + (horse7.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -2237,7 +2238,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime7 == false)
+        if (buytime7 == false && horse7 != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + horse7.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + (horse7.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 1000000");
@@ -2257,7 +2258,7 @@ public partial class MainScene : MonoBehaviour
         horse7 = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime7 == false)
+       if (buytime7 == false && horse7 != null)
        {
         if (DrawHelper.ScreenWidth >= 800)
          priceShift = -20;
@@ -2291,7 +2292,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime7 == false)
+        if (buytime7 == false && horse7 != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + horse7.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + yShift + (horse7.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 1000000");
@@ -2312,7 +2313,7 @@ public partial class MainScene : MonoBehaviour
         horse8 = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime8 == false)
+       if (buytime8 == false && horse8 != null)
        {
         GUI.Label(new Rect((DrawHelper.ScreenWidth - horse8.width * DrawHelper.Scale * 0.8f) / 2 + 20 * DrawHelper.Scale,
          labelShift + (horse8.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
@@ -2346,7 +2347,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime8 == false)
+        if (buytime8 == false && horse8 != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + horse8.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
           labelShift + (horse8.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 2000000");
@@ -2366,7 +2367,7 @@ public partial class MainScene : MonoBehaviour
         horse8 = null;
         Resources.UnloadUnusedAssets();
        }
-       if (buytime8 == false)
+       if (buytime8 == false && horse8 != null)
        {
         if (DrawHelper.ScreenWidth >= 800)
          priceShift = -20;
@@ -2400,7 +2401,7 @@ public partial class MainScene : MonoBehaviour
          }
         }
 
-        if (buytime8 == false)
+        if (buytime8 == false && horse8 != null)
          GUI.Label(new Rect((DrawHelper.ScreenWidth + horse8.width * DrawHelper.Scale * 0.8f) / 2 - 270 * DrawHelper.Scale,
          labelShift + yShift + (horse8.height * DrawHelper.Scale * 0.8f + DrawHelper.ScreenHeight) / 2 - 52 * DrawHelper.Scale,
         dollarnewb.width * DrawHelper.Scale * 1, dollarnewb.height * DrawHelper.Scale * 1.5f), " 2000000");

@@ -233,6 +233,7 @@ public class MenuTests
         Host.Frames(2);
         Window(14);
         Assert.Equal(0, Game.buyHorse[7]);
+        Assert.Empty(Host.Errors);
     }
 
     [Fact]
