@@ -21,11 +21,12 @@ public partial class MainScene : MonoBehaviour
 			float x0=10*DrawHelper.Scale;
 			// The arrows change nowHorseId with wrap-around over 0..7. The previous horse is
 			// switched off before the index moves, so only one horse is active at a time. The
-			// return stops the stat and window buttons below from handling the same tap.
-			if(!(dx<=x0+20*DrawHelper.Scale ) && !(dx>x0+100*DrawHelper.Scale ) && !(dy<=160*DrawHelper.Scale ) && !(dy>=250*DrawHelper.Scale )){
+			// return stops the stat and window buttons below from handling the same tap. Like
+			// those buttons, the arrows take no tap while a window is open.
+			if(!showWindow && !(dx<=x0+20*DrawHelper.Scale ) && !(dx>x0+100*DrawHelper.Scale ) && !(dy<=160*DrawHelper.Scale ) && !(dy>=250*DrawHelper.Scale )){
 				MainCamvas.SSS(nowHorseId,false);nowHorseId--;  if(nowHorseId<0)nowHorseId=7;
 				MainCamvas.SSS(nowHorseId,true);buttonAudio();return;
-			}else  if(!(dx<=x0+330*DrawHelper.Scale ) && !(dx>x0+420*DrawHelper.Scale ) && !(dy<=160*DrawHelper.Scale ) && !(dy>=250*DrawHelper.Scale )){
+			}else  if(!showWindow && !(dx<=x0+330*DrawHelper.Scale ) && !(dx>x0+420*DrawHelper.Scale ) && !(dy<=160*DrawHelper.Scale ) && !(dy>=250*DrawHelper.Scale )){
 				MainCamvas.SSS(nowHorseId,false);nowHorseId++; if(nowHorseId>7)nowHorseId=0;
 				MainCamvas.SSS(nowHorseId,true);buttonAudio();return;
 			}

@@ -50,6 +50,9 @@ public class MenuTests
         Assert.True(Host.Find("horsePanel1").active);
         Assert.False(Host.Find("horsePanel7").active);
         Assert.True(Play.Shows("label", "0/" + Game.horsetame_max[1]));
+        Host.Tap(300, 265);
+        Host.Tap(290, 155);
+        Assert.Equal(1, MainScene.nowHorseId);
     }
 
     [Fact]
