@@ -55,15 +55,17 @@ public partial class Game : MonoBehaviour
         buyHorse = new int[MY_HORSE_MAX];
         for (int i = 0; i < MY_HORSE_MAX; i++)
         {
-            mySpeed_def[i] = 0.16f + 0.03f * i;
-            mySpeed_max[i] = mySpeed_def[i] + 0.12f;
-            mySpeedPower_def[i] = 0.12f + 0.01f * i;
-            mySpeedPower_max[i] = mySpeedPower_def[i] + 0.08f;
-            myRecovery_def[i] = 0.01f + 0.001f * i;
-            myRecovery_max[i] = myRecovery_def[i] + 0.01f;
+            // Defaults and spans are short sums of powers of two, so each purchase's tenth of the
+            // span adds up exactly in float and ten purchases land on the max.
+            mySpeed_def[i] = 0.15625f + 0.03125f * i;
+            mySpeed_max[i] = mySpeed_def[i] + 0.1171875f;
+            mySpeedPower_def[i] = 0.125f + 0.0078125f * i;
+            mySpeedPower_max[i] = mySpeedPower_def[i] + 0.078125f;
+            myRecovery_def[i] = 0.0078125f + 0.0009765625f * i;
+            myRecovery_max[i] = myRecovery_def[i] + 0.009765625f;
             // Stamina is how fast a rush wears off, so its max lies below its default.
-            myStamina_def[i] = 0.0012f - 0.00005f * i;
-            myStamina_max[i] = myStamina_def[i] - 0.0005f;
+            myStamina_def[i] = 0.001220703125f - 0.0000457763671875f * i;
+            myStamina_max[i] = myStamina_def[i] - 0.000457763671875f;
             mySpeed[i] = mySpeed_def[i];
             mySpeedPower[i] = mySpeedPower_def[i];
             myRecovery[i] = myRecovery_def[i];

@@ -129,6 +129,38 @@ public class MenuTests
     }
 
     [Fact]
+    public void TenUpgradesFromTheDefaultTrainTenPercentEachAndReachTheMax()
+    {
+        int[] rows = { 265, 316, 365, 412 };
+        foreach (int horse in new[] { 0, 7 })
+        {
+            Play.Fresh();
+            PlayerPrefs.SetInt("myMoney", 1000000);
+            PlayerPrefs.SetInt("buyHorse8", 1);
+            Play.ToStable();
+            if (horse == 7) Host.Tap(50, 155);
+            MainScene scene = Host.FindComponent<MainScene>();
+            for (int id = 0; id < 4; id++)
+            {
+                for (int n = 1; n <= 10; n++)
+                {
+                    Host.Tap(300, rows[id]);
+                    Window(id);
+                    Play.Press("Buy for " + (horse + 1) * 1000 + " gold");
+                    Play.Press("Back");
+                    Assert.Equal(n * 10, new[] { scene.a1rate, scene.a2rate, scene.a3rate, scene.a4rate }[id]);
+                }
+                float[] stat = { Game.mySpeedPower[horse], Game.mySpeed[horse], Game.myRecovery[horse], Game.myStamina[horse] };
+                float[] max = { Game.mySpeedPower_max[horse], Game.mySpeed_max[horse], Game.myRecovery_max[horse], Game.myStamina_max[horse] };
+                Assert.Equal(max[id], stat[id]);
+                Host.Tap(300, rows[id]);
+                Window(16);
+                Play.Press("Back");
+            }
+        }
+    }
+
+    [Fact]
     public void UpgradeWithoutTheMoneyOpensTheCashShop()
     {
         Play.Fresh();

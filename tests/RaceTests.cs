@@ -145,7 +145,7 @@ public class RaceTests
         Host.KeyDown(KeyCode.Space);
         Assert.InRange(Game.hPower[0], 30, 30.1f);
         Assert.True(Play.Shows("texture", "powerImgNum10"));
-        Host.Frames(300);
+        Host.Frames(400);
         Assert.InRange(Game.hPower[0], 33, 33.2f);
         Assert.Equal(0, Game.hSpeedAdd[0]);
     }
