@@ -120,6 +120,9 @@ public partial class Game : MonoBehaviour
 		touchDDown = false;
 		touchUDown = false;
 		dizzy = false;
+		dizzytime = 0;
+		Horse.drtime = 0;
+		Horse.isDropping = false;
 	}
 	/// <summary>
 	/// Each call advances four counters; a frame changes every 7 calls and wraps by array length.

@@ -205,6 +205,26 @@ public class RaceTests
     }
 
     [Fact]
+    public void ARaceLeftWhileDizzyAndSlowedStartsTheNextOneClear()
+    {
+        Game game = Running(stage: 16, starslevel: 1);
+        MoveTo(game.trapBox, Game.hHorse[0]);
+        MoveTo(game.mushroom, Game.hHorse[0]);
+        Host.Frame();
+        Assert.True(Game.dizzy && Horse.isDropping);
+        Host.Tap(920, 155);
+        Play.Press(MainScene.Texts[117]);
+        Host.Frames(100);
+        Play.Press("Race");
+        Host.Frames(250);
+        Assert.False(Game.dizzy || Horse.isDropping);
+        float x = Game.hHorse[0].position.x;
+        Host.KeyDown(KeyCode.DownArrow);
+        Host.Frames(40);
+        Assert.True(Game.hHorse[0].position.x > x + 0.5f);
+    }
+
+    [Fact]
     public void BoxesRePlaceAheadAsTheRaceGoesOnAndEarthParksTrapAndMushroom()
     {
         Game game = Running();
