@@ -424,18 +424,20 @@ public partial class Game : MonoBehaviour
                 if (hMySort > 3)
                 {
                     racewin = false;
-                    // This is reached on every GUI event while the panel is visible, so the win or
-                    // lose event is sent repeatedly, not once per race.
-                    flurryContainer.SendMessage("FlurryLogEvent", "lose in stage" + (MainScene.stageSelect + 1) + device);
+                    // This is reached on every GUI event while the panel is visible, so
+                    // resultLogged lets the win or lose event go out once per race.
+                    if (!resultLogged) flurryContainer.SendMessage("FlurryLogEvent", "lose in stage" + (MainScene.stageSelect + 1) + device);
                 }
                 else
                 {
                     racewin = true;
-                    flurryContainer.SendMessage("FlurryLogEvent", "win in stage" + (MainScene.stageSelect + 1) + device);
+                    if (!resultLogged) flurryContainer.SendMessage("FlurryLogEvent", "win in stage" + (MainScene.stageSelect + 1) + device);
                 }
+                resultLogged = true;
 
                 // The fail counter is kept in PlayerPrefs and counts only losses in stages 1–5.
-                // addfails limits it to one increment per race, unlike the analytics event above.
+                // addfails limits it to one increment per race, as resultLogged does for the
+                // analytics event above.
                 if (hMySort > 3 && hStage <= 5 && !addfails)
                 {
                     failstime = PlayerPrefs.GetInt("failstime") + 1;

@@ -116,6 +116,7 @@ public partial class Game : MonoBehaviour
 		gStart = false;
 		
 		addfails = false;
+		resultLogged = false;
 		MainScene.startTimes = 0;
 		touchDDown = false;
 		touchUDown = false;

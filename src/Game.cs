@@ -124,6 +124,7 @@ public partial class Game : MonoBehaviour
     public Texture2D[] fingertwo;
     public static int[,] phorse;
     public static bool addfails;
+    public static bool resultLogged;
     public static bool racewin;
     public GameObject flurryContainer;
     public Texture2D giftpic;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using EngineHost;
 using UnityEngine;
@@ -41,6 +42,14 @@ public class RaceTests
         Host.Frame();
         Assert.Equal(place, Game.hMySort);
         Host.Frames(150);
+    }
+
+    // Keeps the analytics events sent to the container it is added to.
+    class Analytics : MonoBehaviour
+    {
+        public readonly List<string> Events = new List<string>();
+
+        public void FlurryLogEvent(string name) { Events.Add(name); }
     }
 
     static void Move(Transform t, float z, float x) { t.position = new Vector3(x, t.position.y, z); }
@@ -299,8 +308,10 @@ public class RaceTests
     [Fact]
     public void ResultPanelShowsThePlaceAndWinningsAndNextGoesToTheNextStageOnTheMap()
     {
-        Running();
+        Game game = Running();
+        Analytics analytics = game.flurryContainer.AddComponent<Analytics>();
         FinishIn(1);
+        Assert.Single(analytics.Events, "win in stage1 in iphone");
         Assert.True(Play.Shows("texture", "sortImg0"));
         Assert.Contains(Host.Screen, d => d.Text == "num1Img#6");
         Play.Press(MainScene.Texts[119]);
