@@ -25,8 +25,8 @@ public class Horse
     public static float temphsad = 0;
     
     /// <summary>
-    /// This mirrors GamePDL.dizzychange but works on the static Game state, so every Horse instance
-    /// that calls it in the same frame counts dizzytime down again.
+    /// This mirrors GamePDL.dizzychange but works on the static Game state, so only the player's
+    /// horse calls it, once a frame.
     /// </summary>
     public static void  dizzychange()
 	{
@@ -289,11 +289,12 @@ public class Horse
 					Game.myFood += (Game.hStageM[Game.hStage - 1]) / 100;
 				}
 			}
-			if ((isDropping))
+			// The trap and mushroom timers are shared, so one horse counts them down.
+			if ((isDropping) && k == 0)
 			{
 				dropSpeed();
 			}
-			dizzychange();
+			if (k == 0) dizzychange();
 		}
 	}
 }

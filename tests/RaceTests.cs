@@ -206,11 +206,15 @@ public class RaceTests
         MoveTo(game.trapBox, mount);
         Host.Frames(2);
         Assert.Equal(speed - 0.1f, Game.hSpeed[0], 5);
-        Host.Frames(100);
+        Host.Frames(490);
+        Assert.Equal(speed - 0.1f, Game.hSpeed[0], 5);
+        Host.Frames(10);
         Assert.Equal(speed, Game.hSpeed[0]);
         MoveTo(game.mushroom, mount);
-        Host.Frame();
+        Host.Frames(490);
         Assert.True(Game.dizzy);
+        Host.Frames(20);
+        Assert.False(Game.dizzy);
     }
 
     [Fact]
