@@ -283,9 +283,9 @@ public partial class Game : MonoBehaviour {
 			isCtrlMode=true;
 			
 			var tempVal = (dy - ((DrawHelper.ScreenHeight-188*DrawHelper.Scale - 20*DrawHelper.Scale)));
-			// The strip has five bands, each 188*Scale*Scale/5 tall, starting 208*Scale above the
+			// The strip has five bands, each 188*Scale/5 tall, starting 208*Scale above the
 			// bottom. Band 2 is neutral.
-			var ctrlWidth = 188*DrawHelper.Scale/5 *DrawHelper.Scale;
+			var ctrlWidth = 188*DrawHelper.Scale/5;
 			var n=UnityBuiltins.parseInt(tempVal/ctrlWidth);
 			
 			ctrlFid=n;

@@ -328,11 +328,10 @@ public class GamePDL
 		{
 			this.isCtrlMode = true;
 			// The vertical position inside a 188*Scale-tall control strip, which sits 20*Scale
-			// above the bottom edge, maps to bands 0 to 4. Band 2 is neutral, below 2 steers down
-			// and above 2 steers up. The step also multiplies by Scale a second time, so band
-			// height depends on Scale squared.
+			// above the bottom edge, maps to five equal bands 0 to 4. Band 2 is neutral, below 2
+			// steers down and above 2 steers up.
 			float h = dy - (DrawHelper.ScreenHeight - 188 * DrawHelper.Scale - 20 * DrawHelper.Scale);
-			float step = 188 * DrawHelper.Scale / 5 * DrawHelper.Scale;
+			float step = 188 * DrawHelper.Scale / 5;
 			int f = UnityScript.Lang.UnityBuiltins.parseInt(h / step);
 			GamePDL.ctrlState = f;
 			if ((GamePDL.ctrlState < 0))

@@ -129,6 +129,10 @@ public class RaceTests
         Host.Drag(100, 490);
         Host.Frames(30);
         Assert.True(Game.hHorse[0].position.x < x - 0.5f);
+        Host.Drag(100, 553);
+        x = Game.hHorse[0].position.x;
+        Host.Frames(30);
+        Assert.Equal(x, Game.hHorse[0].position.x);
     }
 
     [Fact]
