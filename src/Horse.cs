@@ -245,6 +245,9 @@ public class Horse
 				Vector3 v0 = trapBox.position;
                 v0.z = ttz;
                 trapBox.position = v0;
+				// A horse still slowed by the last trap gets its speed back before the new one is
+				// saved.
+				if (isDropping) Game.hSpeed[number] = temphsd;
 				Game.droptime = 160;
 				drtime = 500;
 				Game.dropnumber = k;
