@@ -17,6 +17,12 @@ public class MainCamvas1
 		MainCamvas1.instance = this;
 		this.aa = new UnityScript.Lang.Array();
 		this.count = gbs.Length;
+		// Every panel is recorded first, in gbs order, so that aa[index] in OO is that panel's
+		// components whichever panels are hidden below.
+		for (int k = 0; k < this.count; k++)
+		{
+			this.SS(k, true);
+		}
 		// Which panels stay visible depends on the horse chosen in MainCamvas. For ID 3, panels 0
 		// and 2 stay. For IDs above 3, only panel ID-1 stays. Otherwise panels 0 and 1 stay.
 		if ((MainCamvas.horseID > 2))
@@ -33,8 +39,6 @@ public class MainCamvas1
 			{
 				for (int i1 = 0; i1 < this.count; i1++)
 				{
-					// Only hidden panels are pushed into aa, so the index used in OO no longer
-					// matches the gbs index once a panel has been skipped.
 					if (i1 != MainCamvas.horseID - 1)
 					{
 						this.SS(i1, false);
