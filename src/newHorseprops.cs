@@ -32,6 +32,9 @@ public class newHorseprops : MonoBehaviour
                 continue;
             print("11111");
             Destroy(GamePDL.obj[i]);
+            // Destroy takes effect at the frame's end, so the slot is cleared for the fixed steps
+            // still to come in this frame.
+            GamePDL.obj[i] = null;
             // Only horse 0 earns 100 coins and plays the sound.
             if (hid == 0) Game.myMoney += 100;
             if (hid == 0)
