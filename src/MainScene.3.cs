@@ -2459,7 +2459,7 @@ public partial class MainScene : MonoBehaviour
     DrawHelper.ScreenWidth + 100 * DrawHelper.Scale, DrawHelper.ScreenHeight + 100 * DrawHelper.Scale), "");
    // The indicator rotates 30 degrees every 5 calls and completes a full turn every 60 calls (12
    // steps).
-   DrawHelper.drawImage(indiImg, (DrawHelper.ScreenWidth - indiImg.width) / 2, (DrawHelper.ScreenHeight - indiImg.height) / 2, ((indiTimes / 5) % 12) * 30 * DrawHelper.Scale);
+   DrawHelper.drawImage(indiImg, (DrawHelper.ScreenWidth - indiImg.width) / 2, (DrawHelper.ScreenHeight - indiImg.height) / 2, ((indiTimes / 5) % 12) * 30);
 
    indiTimes++;
   }
