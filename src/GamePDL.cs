@@ -268,8 +268,8 @@ public class GamePDL
 	}
 
 	/// <summary>
-	/// While droptime counts down, the speed is forced to 1. After that it snaps back to a literal
-	/// 2, not to the platform value that initGame set.
+	/// While droptime counts down, the speed is forced to 1. After that it goes back to the
+	/// platform value that initGame sets.
 	/// </summary>
 	public virtual void dropSpeed()
 	{
@@ -280,7 +280,7 @@ public class GamePDL
 		}
 		else
 		{
-			GamePDL.gameSpeed = 2;
+			this.initGame();
 		}
 	}
 
