@@ -244,7 +244,9 @@ public partial class Game : MonoBehaviour
 		i = UnityEngine.Random.Range(6, 12);
 		monBox = new Transform[RuntimeServices.UnboxInt32(i)];
 		mobj = new GameObject[RuntimeServices.UnboxInt32(i)];
-		moneyobj = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb",typeof(GameObject));
+		// The path load works only in the editor; a player build keeps the prefab the scene gives.
+		if(moneyobj == null)
+			moneyobj = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb",typeof(GameObject));
 		
 		int k = 0;
 		float l = 0;

@@ -90,7 +90,9 @@ public class GamePDL
 		obj = new GameObject[(int)val];
 		horseposition = new Vector3[H_MAX];
 		horseposition[0] = horse1.position;
-		moneyPrefab = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb", typeof(GameObject));
+		// The path load works only in the editor; a player build keeps the prefab the scene gives.
+		if (moneyPrefab == null)
+			moneyPrefab = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb", typeof(GameObject));
 		int j = 0;
 		int i;
 		float ztmp = 0;
