@@ -686,12 +686,13 @@ public partial class Game : MonoBehaviour
     }
 
     /// <summary>
-    /// True when curPlayTimes matches any of the drawn race numbers.
+    /// True when curPlayTimes, counted within its cycle of MAX_PLAY_TIMES races, matches any of
+    /// the drawn race numbers.
     /// </summary>
     public virtual bool isCurGambleRaceNeedToCheck() //若这一场是需要我们亲自控制的则返回true
     {
         for (int i = 0; i < RAN_GAMBLE_INDEX; i++)
-            if (curGambleIndex[i] == curPlayTimes)
+            if (curGambleIndex[i] == curPlayTimes % MAX_PLAY_TIMES)
                 return true;
         return false;
     }
