@@ -483,8 +483,8 @@ public partial class Game : MonoBehaviour
             winOffset = MAX_WIN_OFFSET;
             // Offset that centres the 600-wide window. At scale 1 a screen width of 1280 gives
             // (1280-600)/2 = 340.
-            WindowCenterX = (int)((DrawHelper.ScreenWidth - winW) * DrawHelper.Scale / 2);
-            WindowCenterY = (int)((DrawHelper.ScreenHeight - winH) * DrawHelper.Scale / 2);
+            WindowCenterX = (int)((DrawHelper.ScreenWidth - winW * DrawHelper.Scale) / 2);
+            WindowCenterY = (int)((DrawHelper.ScreenHeight - winH * DrawHelper.Scale) / 2);
             BUTTON_W = (int)(200 * DrawHelper.Scale);
             BUTTON_H = (int)(60 * DrawHelper.Scale);
             // An array that already exists is kept, and the six links are reassigned into it.
