@@ -504,7 +504,7 @@ public partial class Game : MonoBehaviour {
 
 		for(var i=1; i<H_MAX; i++) {
 			
-			if(hSpeedAdd[i] <= 0 && (Random.value*20 == 10) ){
+			if(hSpeedAdd[i] <= 0 && UnityBuiltins.parseInt(Random.value*20) == 10 ){
 				addSpeed(i);
 				} 
 			
