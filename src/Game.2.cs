@@ -488,13 +488,13 @@ public partial class Game : MonoBehaviour
                         runTimes = 500;
                     }
                     againColumn = 240;
-                    quitColumn = (int)(140 * DrawHelper.Scale);
-                    quitRow = (int)(70 * DrawHelper.Scale);
+                    quitColumn = 140;
+                    quitRow = 70;
                 }
                 else
                 {
                     againColumn = 240;
-                    quitColumn = (int)(20 * DrawHelper.Scale);
+                    quitColumn = 20;
                     quitRow = 0;
                     // The gift offer appears only if it was never bought, after at least 3 stored
                     // losses, on the first five stages. Because of the && order, the click counts
