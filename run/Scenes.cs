@@ -14,8 +14,8 @@ public static class Scenes
 
     // Art whose size decides whether a button or touch icon can be tapped where it is printed, at
     // the size its layout implies; all other art is 64x64. dialog1 places the stable's right panel
-    // so that its + icons lie in their hit boxes (mainScene.5.cs); the gift picture and its buy
-    // button take the sizes MainScene.2.cs gives as its example.
+    // so that its + icons lie in their hit boxes (MainScene.Touch.cs); the gift picture and its buy
+    // button take the sizes MainScene.Windows.cs gives as its example.
     static readonly (string name, int width, int height)[] ArtSizes =
     {
         ("GUI/dialog1", 440, 560),
