@@ -9,19 +9,19 @@ public class MainCamvas1
     public int count = 0;
     [System.NonSerialized]
     public static MainCamvas1 instance = null;
-    public UnityScript.Lang.Array aa = null;
+    public UnityScript.Lang.Array panelComponents = null;
     public int gcount = 0;
 
     public virtual void  Start()
 	{
 		MainCamvas1.instance = this;
-		this.aa = new UnityScript.Lang.Array();
+		this.panelComponents = new UnityScript.Lang.Array();
 		this.count = gbs.Length;
-		// Every panel is recorded first, in gbs order, so that aa[index] in OO is that panel's
-		// components whichever panels are hidden below.
+		// Every panel is recorded first, in gbs order, so that panelComponents[index] in
+		// setPanelActive is that panel's components whichever panels are hidden below.
 		for (int k = 0; k < this.count; k++)
 		{
-			this.SS(k, true);
+			this.addPanel(k, true);
 		}
 		// Which panels stay visible depends on the horse chosen in MainCamvas. For ID 3, panels 0
 		// and 2 stay. For IDs above 3, only panel ID-1 stays. Otherwise panels 0 and 1 stay.
@@ -29,10 +29,10 @@ public class MainCamvas1
 		{
 			if ((MainCamvas.horseID == 3))
 			{
-				this.SS(1, false);
+				this.addPanel(1, false);
 				for (int i = 3; i < this.count; i++)
 				{
-					this.SS(i, false);
+					this.addPanel(i, false);
 				}
 			}
 			else
@@ -41,7 +41,7 @@ public class MainCamvas1
 				{
 					if (i1 != MainCamvas.horseID - 1)
 					{
-						this.SS(i1, false);
+						this.addPanel(i1, false);
 					}
 				}
 			}
@@ -50,41 +50,35 @@ public class MainCamvas1
 		{
 			for (int i2 = 2; i2 < this.count; i2++)
 			{
-				this.SS(i2, false);
+				this.addPanel(i2, false);
 			}
 		}
 		Debug.Log(("ID:" + MainCamvas.horseID));
 	}
 
-    public static void SSS(int index, bool flag)
+    public static void showPanel(int index, bool flag)
 	{
-		MainCamvas1.instance.OO(index, flag);
+		MainCamvas1.instance.setPanelActive(index, flag);
 	}
 
-    public virtual void OO(int index, bool flag)
+    public virtual void setPanelActive(int index, bool flag)
 	{
-		Debug.Log(("-----" + aa.length + "-----"));
-		Component[] components = null;
-		object uuuuuu = this.aa[index];
-		if (!((uuuuuu is Component[])))
-		{
-			uuuuuu = Boo.Lang.Runtime.RuntimeServices.Coerce(uuuuuu, typeof(Component[]));
-		}
-		components = (Component[]) uuuuuu;
+		Debug.Log(("-----" + panelComponents.length + "-----"));
+		Component[] components = (Component[]) this.panelComponents[index];
 		this.gcount = components.Length;
-		((GameObject) this.gbs[index]).active = flag;
+		this.gbs[index].active = flag;
 		for (int jj = 0; jj < this.gcount; jj++)
 		{
-			((Component) components[jj]).active = flag;
+			components[jj].active = flag;
 		}
 	}
 
-    public virtual void SS(int index, bool flag)
+    public virtual void addPanel(int index, bool flag)
 	{
 		Component[] components = null;
-		((GameObject) this.gbs[index]).active = flag;
-		components = ((GameObject) this.gbs[index]).GetComponentsInChildren(typeof(Component));
-		this.aa.Push(components);
+		this.gbs[index].active = flag;
+		components = this.gbs[index].GetComponentsInChildren(typeof(Component));
+		this.panelComponents.Push(components);
 		this.gcount = components.Length;
 		Debug.Log(("-----" + this.gcount + "-----" + flag));
 		if ((this.gcount <= 0))
@@ -93,7 +87,7 @@ public class MainCamvas1
 		}
 		for (int jj = 0; jj < this.gcount; jj++)
 		{
-			((Component) components[jj]).gameObject.active = flag;
+			components[jj].gameObject.active = flag;
 		}
 	}
 }

@@ -520,7 +520,7 @@ public partial class MainScene : MonoBehaviour
      presstimes = 200;
      stateAction = SA_OUT;
      stateGo = 0;
-     MainCamvas.SSS(nowHorseId, false);
+     MainCamvas.showPanel(nowHorseId, false);
 
     }
    if (DrawHelper.ScreenWidth < 800)
@@ -568,7 +568,7 @@ public partial class MainScene : MonoBehaviour
       }
       else
       {
-       MainCamvas.SSS(nowHorseId, false);
+       MainCamvas.showPanel(nowHorseId, false);
 
        stateAction = SA_OUT;
        if (Game.starslevel == 0)
@@ -763,7 +763,7 @@ public partial class MainScene : MonoBehaviour
     if (GUI.Button(new Rect(20 * DrawHelper.Scale, Screen.height - 70 * DrawHelper.Scale - offy,
               220 * DrawHelper.Scale, 60 * DrawHelper.Scale), Texts[5]))
     {
-     MainCamvas.SSS(nowHorseId, true);
+     MainCamvas.showPanel(nowHorseId, true);
      GameCenter.SendMessage("reportScore");
      buttonAudio();
      showpress = false;
@@ -1067,7 +1067,7 @@ public partial class MainScene : MonoBehaviour
     if (GUI.Button(new Rect(20 * DrawHelper.Scale, Screen.height - 70 * DrawHelper.Scale - offy1,
               220 * DrawHelper.Scale, 60 * DrawHelper.Scale), Texts[5]))
     {
-     MainCamvas.SSS(nowHorseId, true);
+     MainCamvas.showPanel(nowHorseId, true);
      GameCenter.SendMessage("reportScore");
      buttonAudio();
      showpress = false;

@@ -14,7 +14,7 @@ public partial class MainScene : MonoBehaviour
 				buttonAudio();
 				// The current horse is switched on here, before the release, so it can be shown
 				// while the start button is held.
-				MainCamvas.SSS(nowHorseId,true);
+				MainCamvas.showPanel(nowHorseId,true);
 			}
 		}
 		if(state==ST_HORSE){
@@ -24,11 +24,11 @@ public partial class MainScene : MonoBehaviour
 			// return stops the stat and window buttons below from handling the same tap. Like
 			// those buttons, the arrows take no tap while a window is open.
 			if(!showWindow && !(dx<=x0+20*DrawHelper.Scale ) && !(dx>x0+100*DrawHelper.Scale ) && !(dy<=160*DrawHelper.Scale ) && !(dy>=250*DrawHelper.Scale )){
-				MainCamvas.SSS(nowHorseId,false);nowHorseId--;  if(nowHorseId<0)nowHorseId=7;
-				MainCamvas.SSS(nowHorseId,true);buttonAudio();return;
+				MainCamvas.showPanel(nowHorseId,false);nowHorseId--;  if(nowHorseId<0)nowHorseId=7;
+				MainCamvas.showPanel(nowHorseId,true);buttonAudio();return;
 			}else  if(!showWindow && !(dx<=x0+330*DrawHelper.Scale ) && !(dx>x0+420*DrawHelper.Scale ) && !(dy<=160*DrawHelper.Scale ) && !(dy>=250*DrawHelper.Scale )){
-				MainCamvas.SSS(nowHorseId,false);nowHorseId++; if(nowHorseId>7)nowHorseId=0;
-				MainCamvas.SSS(nowHorseId,true);buttonAudio();return;
+				MainCamvas.showPanel(nowHorseId,false);nowHorseId++; if(nowHorseId>7)nowHorseId=0;
+				MainCamvas.showPanel(nowHorseId,true);buttonAudio();return;
 			}
 			int dispOffY2=0;
 			// dispOffY moves the four stat buttons down only on screens taller than 640. On
