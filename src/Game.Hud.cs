@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 using UnityScript.Lang;
 
 public partial class Game : MonoBehaviour

@@ -195,33 +195,33 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	//加速
-	public virtual void  addSpeed ( System.Object hid  ){
+	public virtual void  addSpeed ( int hid  ){
 
 			// A boost needs at least 3 power and always costs exactly 3. Index 0 is the player's
 			// mount.
-			if(hPower[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] >= 3 ){
+			if(hPower[hid] >= 3 ){
 			
-					if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hid, 0)) hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = hMySpeedPower;
+					if(hid == 0) hSpeedAdd[hid] = hMySpeedPower;
 					else {
 						if(starslevel==1)
 						{
 							// Rival boost divisor shrinks as the stage rises. For example,
 							// starslevel 1 with hStage 11 gives 5 - 1 = 4, so the boost is
 							// hSpeed/4 plus H_ADD_MAX.
-							if(hStage<17) hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)]/(5f-(hStage-6)/5f);
-							else if(hStage>=17 && hStage<23) hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)]/(5f-(hStage-10)/5f);
-							else hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)]/2.6f;
+							if(hStage<17) hSpeedAdd[hid] = H_ADD_MAX + hSpeed[hid]/(5f-(hStage-6)/5f);
+							else if(hStage>=17 && hStage<23) hSpeedAdd[hid] = H_ADD_MAX + hSpeed[hid]/(5f-(hStage-10)/5f);
+							else hSpeedAdd[hid] = H_ADD_MAX + hSpeed[hid]/2.6f;
 						}
 						else if(starslevel==0)
 						{
 							// For starslevel values other than 0 and 1, a rival's boost is left
 							// unchanged but 3 power is still spent.
-							if(hStage>13) hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)]/(5f-(hStage-2)/5f);
-							else hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)]/(5f-hStage/5f);
+							if(hStage>13) hSpeedAdd[hid] = H_ADD_MAX + hSpeed[hid]/(5f-(hStage-2)/5f);
+							else hSpeedAdd[hid] = H_ADD_MAX + hSpeed[hid]/(5f-hStage/5f);
 						}
 					}
 					
-					hPower[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)]  -= 3;
+					hPower[hid]  -= 3;
 				
 				}
 	}

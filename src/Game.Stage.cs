@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 public partial class Game : MonoBehaviour
 {
@@ -42,15 +41,15 @@ public partial class Game : MonoBehaviour
 			powerImgNum[PowerLevel] = (Texture2D) Resources.Load("GUI/p" + System.String.Concat( PowerLevel), typeof(Texture2D));
 	}
 	
-	public virtual void runStage (object st)
+	public virtual void runStage (int st)
 	{
 		// A positive state starts the race, -1 means too little money (window 4), -2 too little
 		// food (window 18). When starslevel is neither 0 nor 1, a failed check does nothing.
-		int state = checkFoodAndMoney(RuntimeServices.UnboxInt32(st));
+		int state = checkFoodAndMoney(st);
 		if(state > 0){
 			// The road is reset and the static race state cleared before Start runs.
 			initRoad();
-			init(RuntimeServices.UnboxInt32(st));
+			init(st);
 			Start();
 		}else if(state == -1){
 			if(starslevel == 0){
@@ -239,11 +238,10 @@ public partial class Game : MonoBehaviour
 	
 	public virtual void initMoneyBox (int stage)
 	{
-		object i = null;
 		// The integer Range excludes its upper bound, so 6 to 11 money boxes are made.
-		i = UnityEngine.Random.Range(6, 12);
-		monBox = new Transform[RuntimeServices.UnboxInt32(i)];
-		mobj = new GameObject[RuntimeServices.UnboxInt32(i)];
+		int count = UnityEngine.Random.Range(6, 12);
+		monBox = new Transform[count];
+		mobj = new GameObject[count];
 		// The path load works only in the editor; a player build keeps the prefab the scene gives.
 		if(moneyobj == null)
 			moneyobj = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb",typeof(GameObject));
@@ -352,17 +350,17 @@ public partial class Game : MonoBehaviour
 	/// <summary>
 	/// hid indexes hHorse, which initGame sizes to six horses. Playing also sets looping.
 	/// </summary>
-	public static  void setHorsePlay (object hid, object play)
+	public static  void setHorsePlay (int hid, bool play)
 	{
-		if(RuntimeServices.ToBool(play)){
-			hHorse[RuntimeServices.UnboxInt32(hid)].animation.Play();
-			hHorse[RuntimeServices.UnboxInt32(hid)].animation.wrapMode = WrapMode.Loop;
+		if(play){
+			hHorse[hid].animation.Play();
+			hHorse[hid].animation.wrapMode = WrapMode.Loop;
 		}else{
-			hHorse[RuntimeServices.UnboxInt32(hid)].animation.Stop();
+			hHorse[hid].animation.Stop();
 		}
 	}
 	
-	public static  void setAllHorsePlay (object play)
+	public static  void setAllHorsePlay (bool play)
 	{
 		int i;
 		for(i=0;i<H_MAX;i++)

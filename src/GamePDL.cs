@@ -46,11 +46,11 @@ public class GamePDL
     public bool gOver = false;
     public bool dizzy = false;
     public float curBeforeCamaraMoveLength = 0;
-    public object touchDDown;
-    public object isCtrlMode;
+    public bool touchDDown;
+    public bool isCtrlMode;
     [System.NonSerialized]
     public static int ctrlState = 2;
-    public object rushTouched;
+    public bool rushTouched;
     [System.NonSerialized]
     public static int RTMAX = 300;
     [System.NonSerialized]
@@ -120,11 +120,11 @@ public class GamePDL
 
 	public virtual void OnGUI()
 	{
-		GUI.Label(new Rect(20 * DrawHelper.Scale, 35 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("My Money: ", (object) Game.myMoney));
-		GUI.Label(new Rect(20 * DrawHelper.Scale, 75 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("wo z: ", (object) this.gameObject.transform.position.z));
-		GUI.Label(new Rect(20 * DrawHelper.Scale, 115 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("wo x: ", (object) this.gameObject.transform.position.x));
-		GUI.Label(new Rect(20 * DrawHelper.Scale, 155 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("droptime: ", (object) droptime));
-		GUI.Label(new Rect(20 * DrawHelper.Scale, 195 * DrawHelper.Scale, 300 * DrawHelper.Scale, (float) 36), Boo.Lang.Runtime.RuntimeServices.op_Addition("dizzytime: ", (object) dizzytime));
+		GUI.Label(new Rect(20 * DrawHelper.Scale, 35 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), "My Money: " + Game.myMoney);
+		GUI.Label(new Rect(20 * DrawHelper.Scale, 75 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), "wo z: " + this.gameObject.transform.position.z);
+		GUI.Label(new Rect(20 * DrawHelper.Scale, 115 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), "wo x: " + this.gameObject.transform.position.x);
+		GUI.Label(new Rect(20 * DrawHelper.Scale, 155 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), "droptime: " + droptime);
+		GUI.Label(new Rect(20 * DrawHelper.Scale, 195 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), "dizzytime: " + dizzytime);
 	}
 
     public virtual void initRoad()
@@ -140,8 +140,8 @@ public class GamePDL
 		// The first three characters of the OS name decide pacing. Desktop runs at speed 1 with an
 		// RTMAX of 600, every other platform at GAME_SPEED with 300. This throws if the OS string
 		// is shorter than 3 characters.
-		object vvv = SystemInfo.operatingSystem.Substring(0, 3);
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(vvv, ("Win")) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(vvv, ("Mac")))
+		string os = SystemInfo.operatingSystem.Substring(0, 3);
+		if (os == "Win" || os == "Mac")
 		{
 			gameSpeed = 1;
 			RTMAX = 600;
@@ -153,12 +153,11 @@ public class GamePDL
 		}
 	}
 
-	public virtual bool initRaceStart(object stage)
+	public virtual bool initRaceStart(int stage)
 	{
 		initGame();
 		// hHorse is static, so it survives between races and is only created the first time.
-		if (Boo.Lang.Runtime.RuntimeServices.op_Equality((System.Array) hHorse, 
-			(System.Array) null))
+		if (hHorse == null)
 		{
 			hHorse = (Transform[]) (new UnityScript.Lang.Array(1)).ToBuiltin(typeof(Transform));
 		}
@@ -265,7 +264,7 @@ public class GamePDL
         trapBox.position = v;
 	}
 
-	public virtual void addSpeed(object hid)
+	public virtual void addSpeed(int hid)
 	{
 	}
 
@@ -446,7 +445,7 @@ public class GamePDL
                 horse1.position = v;
 			}
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.touchDDown))
+		if (this.touchDDown)
 		{
 			if (!((horse1.position.x <= -6.4f)) && GamePDL.hRunning[0] == 1)
 			{

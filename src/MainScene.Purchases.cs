@@ -1,14 +1,13 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 public partial class MainScene : MonoBehaviour
 {
-	public virtual  void  setChnageNameData( object x  ,  object y  ,  object w  ,  object h ) 
+	public virtual  void  setChangeNameData( float x  ,  float y  ,  float w  ,  float h ) 
 	{
-		changeNameX = RuntimeServices.UnboxSingle(x);
-		changeNameY = RuntimeServices.UnboxSingle(y);
-		changeNameW = RuntimeServices.UnboxSingle(w);
-		changeNameH = RuntimeServices.UnboxSingle(h);
+		changeNameX = x;
+		changeNameY = y;
+		changeNameW = w;
+		changeNameH = h;
 	}
 	
 	public virtual  void  AddFood() 
@@ -19,7 +18,7 @@ public partial class MainScene : MonoBehaviour
 		{
 			openWindow(10, WM_BACKBUY);
 		}
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("my", (nowHorseId + 1)), "horsefood"), Game.myhorsefood[nowHorseId]);
+		PlayerPrefs.SetInt("my" + (nowHorseId + 1) + "horsefood", Game.myhorsefood[nowHorseId]);
 		PlayerPrefs.SetInt("myFood", Game.myFood);
 	}
 	
@@ -30,63 +29,63 @@ public partial class MainScene : MonoBehaviour
 		isIndi = true;
 	}
 	
-	public static  void  buySuccess( object item ) 
+	public static  void  buySuccess( string item ) 
 	{
 		isIndi = false;
 		int gold = 0;
 		int food = 0;
 		
-		if (RuntimeServices.EqualityOperator(item, "buy10000cash"))
+		if (item == "buy10000cash")
 		{
 			gold = 10000;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy36000cash"))
+		if (item == "buy36000cash")
 		{
 			gold = 36000;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy90000cash"))
+		if (item == "buy90000cash")
 		{
 			gold = 90000;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy200000cash"))
+		if (item == "buy200000cash")
 		{
 			gold = 200000;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy450000gold"))
+		if (item == "buy450000gold")
 		{
 			gold = 450000;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy100food"))
+		if (item == "buy100food")
 		{
 			food = 100;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy360food"))
+		if (item == "buy360food")
 		{
 			food = 360;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy900food"))
+		if (item == "buy900food")
 		{
 			food = 900;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy2000food"))
+		if (item == "buy2000food")
 		{
 			food = 2000;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buy4500food"))
+		if (item == "buy4500food")
 		{
 			food = 4500;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "reg"))
+		if (item == "reg")
 		{
 			PlayerPrefs.SetInt("REG", 1);
 			isReg = 1;
@@ -105,13 +104,13 @@ public partial class MainScene : MonoBehaviour
 			PlayerPrefs.SetInt("myMoney", Game.myMoney);
 			if (DrawHelper.ScreenWidth > 960)
 			{
-				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", gold), "gold in ipad"));
+				flurryContainer1.SendMessage("FlurryLogEvent", "get " + gold + "gold in ipad");
 			}
 			else
 			{
-				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", gold), "gold in iphone"));
+				flurryContainer1.SendMessage("FlurryLogEvent", "get " + gold + "gold in iphone");
 			}
-			showHit(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Texts[213], gold), Texts[215]));
+			showHit(Texts[213] + gold + Texts[215]);
 		}
 		
 		if (food != 0)
@@ -120,16 +119,16 @@ public partial class MainScene : MonoBehaviour
 			PlayerPrefs.SetInt("myFood", Game.myFood);
 			if (DrawHelper.ScreenWidth > 960)
 			{
-				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", food), "food in ipad"));
+				flurryContainer1.SendMessage("FlurryLogEvent", "get " + food + "food in ipad");
 			}
 			else
 			{
-				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get ", food), "food in iphone"));
+				flurryContainer1.SendMessage("FlurryLogEvent", "get " + food + "food in iphone");
 			}
-			showHit(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Texts[213], food), Texts[214]));
+			showHit(Texts[213] + food + Texts[214]);
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buyspanishhorse1plus"))
+		if (item == "buyspanishhorse1plus")
 		{
 			Game.buyHorse[1] = 1;
 			PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
@@ -145,7 +144,7 @@ public partial class MainScene : MonoBehaviour
 			buytime2 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "buygermanhorse1plus"))
+		if (item == "buygermanhorse1plus")
 		{
 			Game.buyHorse[2] = 1;
 			PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
@@ -161,7 +160,7 @@ public partial class MainScene : MonoBehaviour
 			buytime3 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.zombiehorse"))
+		if (item == "com.tordavia.horse.zombiehorse")
 		{
 			Game.buyHorse[3] = 1;
 			PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
@@ -177,22 +176,22 @@ public partial class MainScene : MonoBehaviour
 			buytime4 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.fulltame"))
+		if (item == "com.tordavia.horse.fulltame")
 		{
 			Game.horsetame[nowHorseId] = Game.horsetame_max[nowHorseId];
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("my", (nowHorseId + 1)), "horsetame"), Game.horsetame[nowHorseId]);
+			PlayerPrefs.SetInt("my" + (nowHorseId + 1) + "horsetame", Game.horsetame[nowHorseId]);
 			if (DrawHelper.ScreenWidth > 960)
 			{
-				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get horsetame", (nowHorseId + 1)), "in ipad"));
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horsetame" + (nowHorseId + 1) + "in ipad");
 			}
 			else
 			{
-				flurryContainer1.SendMessage("FlurryLogEvent", RuntimeServices.op_Addition(RuntimeServices.op_Addition("get horsetame", (nowHorseId + 1)), "in iphone"));
+				flurryContainer1.SendMessage("FlurryLogEvent", "get horsetame" + (nowHorseId + 1) + "in iphone");
 			}
 			showHit(Texts[209]);
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.liger"))
+		if (item == "com.tordavia.horse.liger")
 		{
 			Game.buyHorse[4] = 1;
 			PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
@@ -208,7 +207,7 @@ public partial class MainScene : MonoBehaviour
 			buytime5 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.eyeworm"))
+		if (item == "com.tordavia.horse.eyeworm")
 		{
 			Game.buyHorse[5] = 1;
 			PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
@@ -224,7 +223,7 @@ public partial class MainScene : MonoBehaviour
 			buytime6 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.unicorn"))
+		if (item == "com.tordavia.horse.unicorn")
 		{
 			Game.buyHorse[6] = 1;
 			PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
@@ -240,7 +239,7 @@ public partial class MainScene : MonoBehaviour
 			buytime7 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.dinosaur"))
+		if (item == "com.tordavia.horse.dinosaur")
 		{
 			Game.buyHorse[7] = 1;
 			PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
@@ -256,7 +255,7 @@ public partial class MainScene : MonoBehaviour
 			buytime8 = true;
 		}
 		
-		if (RuntimeServices.EqualityOperator(item, "com.tordavia.horse.giftpackage"))
+		if (item == "com.tordavia.horse.giftpackage")
 		{
 			Game.buyHorse[1] = 1;
 			PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
@@ -300,23 +299,16 @@ public partial class MainScene : MonoBehaviour
 		}
 	}
 	
-	public static  void  showMessage( object wid  ,  object wmode  ,  object info ) 
+	public static  void  showMessage( int wid  ,  int wmode  ,  string info ) 
 	{
-		object message = info;
-		
-		if (!(message is System.String))
-		{
-			message = RuntimeServices.Coerce(message, typeof(System.String));
-		}
-		
-		infostr = ((string)(message));
+		infostr = info;
 		openWindow(wid, wmode);
 	}
 	
-	public static  void  openWindow( object wid  ,  object wmode ) 
+	public static  void  openWindow( int wid  ,  int wmode ) 
 	{
-		windowId = RuntimeServices.UnboxInt32(wid);
-		windowMode = RuntimeServices.UnboxInt32(wmode);
+		windowId = wid;
+		windowMode = wmode;
 		showWindow = true;
 	}
 	

@@ -335,7 +335,7 @@ public partial class MainScene : MonoBehaviour
 	/// 80 is the countdown for how long the hint stays shown. The message must be a string, because
 	/// the cast fails for any other type.
 	/// </summary>
-	public static void showHit(object msg){hitTimes=80;hitStr=((string)(msg));}
+	public static void showHit(string msg){hitTimes=80;hitStr=msg;}
 	/// <summary>
 	/// Turning showpress off stops every button in touchPressed that checks it while the scene is
 	/// leaving.

@@ -1,6 +1,5 @@
-// Stand-in for the two script runtimes the scripts were translated from: UnityScript's
-// UnityScript.Lang (its dynamic Array and parseInt) and Boo's Boo.Lang.Runtime.RuntimeServices
-// (the conversions, comparisons and string joins the translated code calls).
+// Stand-in for the script runtime the scripts were translated from: UnityScript's
+// UnityScript.Lang (its dynamic Array and parseInt).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,7 +26,7 @@ namespace UnityScript.Lang
         {
             System.Array result = System.Array.CreateInstance(type, items.Count);
             for (int i = 0; i < items.Count; i++)
-                if (items[i] != null) result.SetValue(Boo.Lang.Runtime.RuntimeServices.Coerce(items[i], type), i);
+                if (items[i] != null) result.SetValue(type.IsInstanceOfType(items[i]) ? items[i] : Convert.ChangeType(items[i], type, CultureInfo.InvariantCulture), i);
             return result;
         }
     }
@@ -48,66 +47,5 @@ namespace UnityScript.Lang
         public static int parseInt(float value) { return (int)value; }
 
         public static int parseInt(int value) { return value; }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public class RuntimeServices
-    {
-        public static object Coerce(object value, Type toType)
-        {
-            if (value == null || toType.IsInstanceOfType(value)) return value;
-            if (value is IConvertible) return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
-            throw new InvalidCastException("Cannot coerce " + value.GetType() + " to " + toType);
-        }
-
-        public static int UnboxInt32(object value) { return Convert.ToInt32(value, CultureInfo.InvariantCulture); }
-
-        public static float UnboxSingle(object value) { return Convert.ToSingle(value, CultureInfo.InvariantCulture); }
-
-        public static bool ToBool(object value)
-        {
-            if (value == null) return false;
-            if (value is bool b) return b;
-            if (value is string s) return s.Length > 0;
-            if (IsNumber(value)) return Convert.ToDouble(value, CultureInfo.InvariantCulture) != 0;
-            return true;
-        }
-
-        // Numbers compare by value whatever their type; anything else by Equals.
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            if (lhs == null || rhs == null) return lhs == rhs;
-            if (IsNumber(lhs) && IsNumber(rhs))
-                return Convert.ToDouble(lhs, CultureInfo.InvariantCulture) == Convert.ToDouble(rhs, CultureInfo.InvariantCulture);
-            return lhs.Equals(rhs);
-        }
-
-        public static bool op_Equality(System.Array lhs, System.Array rhs)
-        {
-            if (lhs == null || rhs == null) return lhs == rhs;
-            if (lhs.Length != rhs.Length) return false;
-            for (int i = 0; i < lhs.Length; i++)
-                if (!EqualityOperator(lhs.GetValue(i), rhs.GetValue(i))) return false;
-            return true;
-        }
-
-        public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-
-        public static string op_Addition(string lhs, object rhs) { return lhs + Convert.ToString(rhs, CultureInfo.InvariantCulture); }
-
-        static bool IsNumber(object value)
-        {
-            switch (Type.GetTypeCode(value.GetType()))
-            {
-                case TypeCode.SByte: case TypeCode.Byte: case TypeCode.Int16: case TypeCode.UInt16:
-                case TypeCode.Int32: case TypeCode.UInt32: case TypeCode.Int64: case TypeCode.UInt64:
-                case TypeCode.Single: case TypeCode.Double: case TypeCode.Decimal:
-                    return true;
-                default:
-                    return false;
-            }
-        }
     }
 }
