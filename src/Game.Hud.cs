@@ -510,7 +510,7 @@ public partial class Game : MonoBehaviour
                         if (GUI.Button(new Rect(giftOffsetX + resultX + 60 * DrawHelper.Scale, giftOffsetY + resultY + resultImg.height * DrawHelper.Scale + 90 * DrawHelper.Scale, 350 * DrawHelper.Scale, 60 * DrawHelper.Scale), MainScene.Texts[121]) && starslevel == 0)
                         {
                             MainScene.state = MainScene.ST_STAGE;
-                            flaglll = true;
+                            backToMenu = true;
                             Application.LoadLevel(0);
                             MainScene.openWindow(25, MainScene.WM_DECLARE);
                         }
@@ -689,7 +689,7 @@ public partial class Game : MonoBehaviour
                             {
                                 MainScene.state = MainScene.ST_STAGEPDL;
                             }
-                            flaglll = true;
+                            backToMenu = true;
                             Application.LoadLevel(0);
                             flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + device);
                             // The window is opened after LoadLevel. Unity finishes the scene load
@@ -711,7 +711,7 @@ public partial class Game : MonoBehaviour
                             {
                                 MainScene.state = MainScene.ST_STAGEPDL;
                             }
-                            flaglll = true;
+                            backToMenu = true;
                             Application.LoadLevel(0);
                             flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + device);
                             MainScene.openWindow(18, MainScene.WM_BACK);
@@ -747,7 +747,7 @@ public partial class Game : MonoBehaviour
                 {
                     buttonAudio();
                     flurryContainer.SendMessage("FlurryLogEvent", "quit in stage" + (MainScene.stageSelect + 1) + device);
-                    flaglll = true;
+                    backToMenu = true;
                     Application.LoadLevel(0);
                 }
             }
@@ -768,7 +768,7 @@ public partial class Game : MonoBehaviour
             }
             if (GUI.Button(new Rect((DrawHelper.ScreenWidth - 450 * DrawHelper.Scale) / 2, DrawHelper.ScreenHeight / 2 + 20 * DrawHelper.Scale, 150 * DrawHelper.Scale, 60 * DrawHelper.Scale), MainScene.Texts[117]))
             {
-                flaglll = true;
+                backToMenu = true;
                 buttonAudio();
                 Application.LoadLevel(0);
             }
@@ -786,7 +786,7 @@ public partial class Game : MonoBehaviour
             // text gets drawn before the scene changes.
             if (runTimes == 498)
             {
-                flaglll = true;
+                backToMenu = true;
                 Application.LoadLevel(0);
             }
             GUI.Label(new Rect((DrawHelper.ScreenWidth - 200 * DrawHelper.Scale) / 2, 55 * DrawHelper.Scale, 200 * DrawHelper.Scale, 38), MainScene.Texts[162]);

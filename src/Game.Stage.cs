@@ -54,7 +54,7 @@ public partial class Game : MonoBehaviour
 		}else if(state == -1){
 			if(starslevel == 0){
 				MainScene.state = MainScene.ST_STAGE;
-			    flaglll = true; 
+			    backToMenu = true; 
 			    Application.LoadLevel(0);
                 // Screens wider than 960 are logged as iPad, all others as iPhone.
                 if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in ipad");
@@ -64,7 +64,7 @@ public partial class Game : MonoBehaviour
 				MainScene.startTimes = 0;
 			}else if(starslevel == 1){
 				MainScene.state = MainScene.ST_STAGEPDL;
-				flaglll = true; 
+				backToMenu = true; 
 				Application.LoadLevel(0);
 				if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in ipad");
                 else flurryContainer.SendMessage("FlurryLogEvent", "no money in stage" + (MainScene.stageSelect + 1) + " in iphone");
@@ -74,7 +74,7 @@ public partial class Game : MonoBehaviour
 		}else if(state == -2){
 			if(starslevel == 0){
 				MainScene.state = MainScene.ST_STAGE;
-				flaglll = true;
+				backToMenu = true;
 				Application.LoadLevel(0);
 				 if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in ipad");
                 else flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in iphone");
@@ -82,7 +82,7 @@ public partial class Game : MonoBehaviour
 				MainScene.startTimes = 0;
 			}else if(starslevel == 1){
 				MainScene.state = MainScene.ST_STAGEPDL;
-				flaglll = true;
+				backToMenu = true;
 				Application.LoadLevel(0);
 				 if (DrawHelper.ScreenWidth > 960) flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in ipad");
                 else flurryContainer.SendMessage("FlurryLogEvent", "no food in stage" + (MainScene.stageSelect + 1) + " in iphone");

@@ -378,7 +378,7 @@ public partial class Game : MonoBehaviour
     public GameObject jiantou3;
     public bool isPosInited;
     public bool myIsPause;
-    public static bool flaglll;
+    public static bool backToMenu;
     public static int mmTemp;
     public static int ssTemp;
     public int PowerLevel = -1;

@@ -18,9 +18,9 @@ public class Horse
     [System.NonSerialized]
     public static bool isDropping = false;
     [System.NonSerialized]
-    public static int number = 0;
+    public static int trappedHorse = 0;
     [System.NonSerialized]
-    public static float temphsd = 0;
+    public static float savedSpeed = 0;
     [System.NonSerialized]
     public static float temphsad = 0;
     
@@ -50,28 +50,28 @@ public class Horse
 		if ((Horse.drtime > 0))
 		{
 			Horse.drtime--;
-			Game.hSpeed[Horse.number] = temphsd - .1f;
+			Game.hSpeed[Horse.trappedHorse] = savedSpeed - .1f;
 			isDropping = true;
 		}
 		else
 		{
-			Game.hSpeed[Horse.number] = temphsd;
+			Game.hSpeed[Horse.trappedHorse] = savedSpeed;
 			isDropping = false;
 		}
 	}
 
 	public virtual void  Update()
 	{
-		int jj = Game.curState;
-		if (jj == Game.STATE_GAMBLE)
+		int state = Game.curState;
+		if (state == Game.STATE_GAMBLE)
 		{
 			return;
 		}
-		if (jj == Game.STATE_GAMBLE_RACE)
+		if (state == Game.STATE_GAMBLE_RACE)
 		{
 			return;
 		}
-		if (jj == Game.STATE_RACE)
+		if (state == Game.STATE_RACE)
 		{
 			float h;
 			if ((!Game.gStart || !Game.hInited || !Game.gInited || Game.isPause))
@@ -213,13 +213,13 @@ public class Horse
 					}
 				}
 			}
-			float tm;
-			float tj;
+			float distZ;
+			float distX;
 			// Pickups register within 2 units on both axes; the mushroom along z needs 1. A
 			// collected item is moved to z=-100 so it cannot trigger again.
-			tm = Mathf.Abs(gameObject.transform.position.z - strBox.position.z);
-			tj = Mathf.Abs(gameObject.transform.position.x - strBox.position.x);
-			if (!((tm > 2)) && !((tj > 2)))
+			distZ = Mathf.Abs(gameObject.transform.position.z - strBox.position.z);
+			distX = Mathf.Abs(gameObject.transform.position.x - strBox.position.x);
+			if (!((distZ > 2)) && !((distX > 2)))
 			{
 				float ttz = -100;
 				Vector3 v0 = strBox.position;
@@ -227,9 +227,9 @@ public class Horse
                 strBox.position = v0;
 				Game.hPower[k] = 36;
 			}
-			tm = Mathf.Abs(gameObject.transform.position.z - speedBox.position.z);
-			tj = Mathf.Abs(gameObject.transform.position.x - speedBox.position.x);
-			if (!((tm > 2)) && !((tj > 2)))
+			distZ = Mathf.Abs(gameObject.transform.position.z - speedBox.position.z);
+			distX = Mathf.Abs(gameObject.transform.position.x - speedBox.position.x);
+			if (!((distZ > 2)) && !((distX > 2)))
 			{
 				float ttz = -100;
 				Vector3 v0 = speedBox.position;
@@ -237,9 +237,9 @@ public class Horse
                 speedBox.position = v0;
 				Game.hSpeedAdd[k] = Game.H_ADD_MAX * 2;
 			}
-			tm = Mathf.Abs(gameObject.transform.position.z - trapBox.position.z);
-			tj = Mathf.Abs(gameObject.transform.position.x - trapBox.position.x);
-			if (!((tm > 2)) && !((tj > 2)))
+			distZ = Mathf.Abs(gameObject.transform.position.z - trapBox.position.z);
+			distX = Mathf.Abs(gameObject.transform.position.x - trapBox.position.x);
+			if (!((distZ > 2)) && !((distX > 2)))
 			{
 				float ttz = -100;
 				Vector3 v0 = trapBox.position;
@@ -247,17 +247,17 @@ public class Horse
                 trapBox.position = v0;
 				// A horse still slowed by the last trap gets its speed back before the new one is
 				// saved.
-				if (isDropping) Game.hSpeed[number] = temphsd;
+				if (isDropping) Game.hSpeed[trappedHorse] = savedSpeed;
 				Game.droptime = 160;
 				drtime = 500;
 				Game.dropnumber = k;
-				number = k;
+				trappedHorse = k;
 				isDropping = true;
-				temphsd = Game.hSpeed[k];
+				savedSpeed = Game.hSpeed[k];
 			}
-			tm = Mathf.Abs(gameObject.transform.position.z - mushroom.position.z);
-			tj = Mathf.Abs(gameObject.transform.position.x - mushroom.position.x);
-			if (!((tm > 1)) && !((tj > 2)))
+			distZ = Mathf.Abs(gameObject.transform.position.z - mushroom.position.z);
+			distX = Mathf.Abs(gameObject.transform.position.x - mushroom.position.x);
+			if (!((distZ > 1)) && !((distX > 2)))
 			{
 				float ttz = -100;
 				Vector3 v0 = mushroom.position;
@@ -265,9 +265,9 @@ public class Horse
                 mushroom.position = v0;
 				Game.dizzytime = 500;
 			}
-			tm = Mathf.Abs(gameObject.transform.position.z - moneyBox.position.z);
-			tj = Mathf.Abs(gameObject.transform.position.x - moneyBox.position.x);
-			if (!((tm > 2)) && !((tj > 2)))
+			distZ = Mathf.Abs(gameObject.transform.position.z - moneyBox.position.z);
+			distX = Mathf.Abs(gameObject.transform.position.x - moneyBox.position.x);
+			if (!((distZ > 2)) && !((distX > 2)))
 			{
 				float ttz = -100;
 				Vector3 v0 = moneyBox.position;
@@ -278,9 +278,9 @@ public class Horse
 					Game.myMoney += 100;
 				}
 			}
-			tm = Mathf.Abs(gameObject.transform.position.z - foodBox.position.z);
-			tj = Mathf.Abs(gameObject.transform.position.x - foodBox.position.x);
-			if (!((tm > 2)) && !((tj > 2)))
+			distZ = Mathf.Abs(gameObject.transform.position.z - foodBox.position.z);
+			distX = Mathf.Abs(gameObject.transform.position.x - foodBox.position.x);
+			if (!((distZ > 2)) && !((distX > 2)))
 			{
 				float ttz = -100;
 				Vector3 v0 = foodBox.position;

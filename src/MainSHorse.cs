@@ -12,16 +12,16 @@ MonoBehaviour
     /// </summary>
     public virtual void Update()
 	{
-		int jj = Game.curState;
-		if (jj == Game.STATE_GAMBLE)
+		int state = Game.curState;
+		if (state == Game.STATE_GAMBLE)
 		{
 			return;
 		}
-		if (jj == Game.STATE_GAMBLE_RACE)
+		if (state == Game.STATE_GAMBLE_RACE)
 		{
 			return;
 		}
-		if (jj == Game.STATE_RACE)
+		if (state == Game.STATE_RACE)
 		{
 			int i = UnityScript.Lang.UnityBuiltins.parseInt(gameObject.transform.name.Substring(5, 1)) - 1;
 			if ((i == 0))

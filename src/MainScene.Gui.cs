@@ -12,11 +12,11 @@ public partial class MainScene : MonoBehaviour
   SetFonts();
   int offy;
   float offx, offx1;
-  float dogx;
+  float mapX;
   int offy1;
-  float dogx1;
-  float q;
-  int r, s;
+  float pdlMapX;
+  float progress;
+  int tenths, segment;
   int nextShift;
   int rated, rewardState;
   float barX;
@@ -404,31 +404,31 @@ public partial class MainScene : MonoBehaviour
       AnimOffset3 = Game.myStamina_max[nowHorseId];
       break;
     }
-    // q is how far the stat has moved from its default toward its max. For example, def 10, max 20
-    // and current 15 give q = 0.5. Stamina uses the reversed difference, which gives the same
-    // ratio for a stat whose max lies below its default. The default and max must differ for q to
-    // be finite.
-    q = (AnimOffset1 - AnimOffset2) / (AnimOffset3 - AnimOffset2);
+    // progress is how far the stat has moved from its default toward its max. For example, def 10,
+    // max 20 and current 15 give progress = 0.5. Stamina uses the reversed difference, which gives
+    // the same ratio for a stat whose max lies below its default. The default and max must differ
+    // for progress to be finite.
+    progress = (AnimOffset1 - AnimOffset2) / (AnimOffset3 - AnimOffset2);
     if (i2 == 3)
-     q = (AnimOffset2 - AnimOffset1) / (AnimOffset2 - AnimOffset3);
-    // The cast truncates q to whole tenths: q = 0.57 gives r = 5. The rate is kept in percent (r *
-    // 10, e.g. 50) for dialogs 0..3.
-    r = (int)(q * 10);
+     progress = (AnimOffset2 - AnimOffset1) / (AnimOffset2 - AnimOffset3);
+    // The cast truncates progress to whole tenths: progress = 0.57 gives tenths = 5. The rate is
+    // kept in percent (tenths * 10, e.g. 50) for dialogs 0..3.
+    tenths = (int)(progress * 10);
     if (i2 == 0)
-     a1rate = r * 10;
+     a1rate = tenths * 10;
     if (i2 == 1)
-     a2rate = r * 10;
+     a2rate = tenths * 10;
     if (i2 == 2)
-     a3rate = r * 10;
+     a3rate = tenths * 10;
     if (i2 == 3)
-     a4rate = r * 10;
-    // r + 1 segments are drawn, so even a stat at its default shows one. The segment width grows
-    // with horse id and r. For example, id 0 and r 5 give (1 + 0 + 1)/10 = 0.2 of the texture
-    // width.
-    for (s = 0; s < r + 1; s++)
+     a4rate = tenths * 10;
+    // tenths + 1 segments are drawn, so even a stat at its default shows one. The segment width
+    // grows with horse id and tenths. For example, id 0 and tenths 5 give (1 + 0 + 1)/10 = 0.2 of
+    // the texture width.
+    for (segment = 0; segment < tenths + 1; segment++)
      GUI.DrawTexture(new Rect(offx + 32 * DrawHelper.Scale + 160 * DrawHelper.Scale,
                offy1 + (325 + 62 * i2) * DrawHelper.Scale + 7 * DrawHelper.Scale,
-               iImg[0].width * DrawHelper.Scale * (float)(1 + nowHorseId + r * 0.2f) / 10, iImg[0].height * DrawHelper.Scale), iImg[i2]);
+               iImg[0].width * DrawHelper.Scale * (float)(1 + nowHorseId + tenths * 0.2f) / 10, iImg[0].height * DrawHelper.Scale), iImg[i2]);
    }
 
    if (DrawHelper.ScreenWidth > 500)
@@ -618,7 +618,7 @@ public partial class MainScene : MonoBehaviour
     mapImg = Resources.Load("GUI/stagemap", typeof(Texture2D)) as Texture2D;
    // This centres the map horizontally. The map itself is drawn 55 scaled px left of this value
    // and at 0.95 scale.
-   dogx = (DrawHelper.ScreenWidth - mapImg.width * DrawHelper.Scale) / 2;
+   mapX = (DrawHelper.ScreenWidth - mapImg.width * DrawHelper.Scale) / 2;
    offy = 0;
 
    if (presstimes > 0)
@@ -676,7 +676,7 @@ public partial class MainScene : MonoBehaviour
    // The map content is drawn at -offy, so the negative stageTimes offset during a slide moves it
    // down.
    offy = stageTimes;
-   GUI.DrawTexture(new Rect(dogx - 55 * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale,
           -offy + 92 * (1f / 1f) * DrawHelper.Scale + 5 * (1f / 1f) * DrawHelper.Scale,
           mapImg.width * DrawHelper.Scale * 0.95f, mapImg.height * DrawHelper.Scale * 0.95f), mapImg);
    {
@@ -698,7 +698,7 @@ public partial class MainScene : MonoBehaviour
    // Stages openStage..14 get a point marker. The earth map holds stages 0..14, so nothing is
    // drawn once openStage reaches 15.
    for (int j2 = Game.openStage; j2 < 15; j2++)
-    GUI.DrawTexture(new Rect(dogx - 55 * DrawHelper.Scale + Game.mapx[j2] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[j2] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
      -offy + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[j2] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
      pointImg.width * DrawHelper.Scale, pointImg.height * DrawHelper.Scale), pointImg);
    // Drawlight runs only while openStage <= 15.
@@ -706,19 +706,19 @@ public partial class MainScene : MonoBehaviour
    {
    }
    else
-    Drawlight((int)dogx, offy);
-   GUI.DrawTexture(new Rect(dogx - 48 * DrawHelper.Scale + Game.mapx[stageSelect] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
+    Drawlight((int)mapX, offy);
+   GUI.DrawTexture(new Rect(mapX - 48 * DrawHelper.Scale + Game.mapx[stageSelect] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
      -offy + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[stageSelect] * DrawHelper.Scale * 0.95f - 40 * DrawHelper.Scale,
      flagImg.width * DrawHelper.Scale, flagImg.height * DrawHelper.Scale), flagImg);
    // The track line and star position comes from stage 14's map x for 960/1024 px screens and for
    // any width not listed. It is fixed at 718-719 scaled px for 480, 800 and 854 px screens.
    if ((DrawHelper.ScreenWidth == 1024) || (DrawHelper.ScreenWidth == 960))
    {
-    GUI.DrawTexture(new Rect(dogx - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
     -offy + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
     trackline.width * DrawHelper.Scale, trackline.height * DrawHelper.Scale), trackline);
 
-    GUI.DrawTexture(new Rect(dogx - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
     -offy + 131 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
     star2.width * DrawHelper.Scale, star2.height * DrawHelper.Scale), star2);
    }
@@ -734,11 +734,11 @@ public partial class MainScene : MonoBehaviour
    }
    else
    {
-    GUI.DrawTexture(new Rect(dogx - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
     -offy + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
     trackline.width * DrawHelper.Scale, trackline.height * DrawHelper.Scale), trackline);
 
-    GUI.DrawTexture(new Rect(dogx - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
     -offy + 131 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
     star2.width * DrawHelper.Scale, star2.height * DrawHelper.Scale), star2);
    }
@@ -943,7 +943,7 @@ public partial class MainScene : MonoBehaviour
   {
    if (PdlImage == null)
     PdlImage = Resources.Load("GUI/pdl", typeof(Texture2D)) as Texture2D;
-   dogx1 = (DrawHelper.ScreenWidth - PdlImage.width * DrawHelper.Scale) / 2;
+   pdlMapX = (DrawHelper.ScreenWidth - PdlImage.width * DrawHelper.Scale) / 2;
    offy1 = 0;
    if (presstimes > 0)
    {
@@ -1000,7 +1000,7 @@ public partial class MainScene : MonoBehaviour
     DrawHelper.drawImage1(titleImg, 0, (int)(-20 * DrawHelper.Scale));
    }
    offy1 = stageTimes;
-   GUI.DrawTexture(new Rect(dogx1 - 55 * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale,
           -offy1 + 92 * (1f / 1f) * DrawHelper.Scale + 5 * (1f / 1f) * DrawHelper.Scale,
           PdlImage.width * DrawHelper.Scale * 0.95f, PdlImage.height * DrawHelper.Scale * 0.95f), PdlImage);
 
@@ -1034,7 +1034,7 @@ public partial class MainScene : MonoBehaviour
    }
    for (int i = firstPoint; i < Game.H_STAGE_MAX; i++)
    {
-    GUI.DrawTexture(new Rect(dogx1 - 55 * DrawHelper.Scale + Game.mapx[i] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale + Game.mapx[i] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
     -offy1 + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[i] * DrawHelper.Scale * 0.95f, pointImg.width * DrawHelper.Scale,
     pointImg.height * DrawHelper.Scale), pointImg);
    }
@@ -1042,17 +1042,17 @@ public partial class MainScene : MonoBehaviour
    // Before earth is finished, only stages 16 and 17 are lit on this map. Otherwise Drawlight
    // handles the lighting.
    if (Game.openStage - 1 > 14)
-    Drawlight((int)dogx1, offy1);
+    Drawlight((int)pdlMapX, offy1);
    else
    {
-    Drawlight1((int)dogx1, offy1, 16);
-    Drawlight1((int)dogx1, offy1, 17);
+    Drawlight1((int)pdlMapX, offy1, 16);
+    Drawlight1((int)pdlMapX, offy1, 17);
    }
-   GUI.DrawTexture(new Rect(dogx1 - 48 * DrawHelper.Scale + Game.mapx[stageSelect] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(pdlMapX - 48 * DrawHelper.Scale + Game.mapx[stageSelect] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
     -offy1 + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[stageSelect] * DrawHelper.Scale * 0.95f - 40 * DrawHelper.Scale,
     flagImg.width * DrawHelper.Scale, flagImg.height * DrawHelper.Scale), flagImg);
    if ((DrawHelper.ScreenWidth == 1024) || (DrawHelper.ScreenWidth == 960))
-    GUI.DrawTexture(new Rect(dogx1 - 55 * DrawHelper.Scale + 30 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale + 30 * DrawHelper.Scale,
     -offy1 + 154 * DrawHelper.Scale + 306 * DrawHelper.Scale,
     star1.width * DrawHelper.Scale, star1.height * DrawHelper.Scale), star1);
    else if ((DrawHelper.ScreenWidth == 480) || (DrawHelper.ScreenWidth == 800) || (DrawHelper.ScreenWidth == 854))
@@ -1060,7 +1060,7 @@ public partial class MainScene : MonoBehaviour
     -offy1 + 154 * DrawHelper.Scale + 306 * DrawHelper.Scale,
     star1.width * DrawHelper.Scale, star1.height * DrawHelper.Scale), star1);
    else
-    GUI.DrawTexture(new Rect(dogx1 - 55 * DrawHelper.Scale + 30 * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale + 30 * DrawHelper.Scale,
     -offy1 + 154 * DrawHelper.Scale + 306 * DrawHelper.Scale,
     star1.width * DrawHelper.Scale, star1.height * DrawHelper.Scale), star1);
    if (!showWindow)

@@ -292,9 +292,9 @@ public partial class MainScene : MonoBehaviour {
         gameObject.SendMessage("buyItemlll", payID);
     }
     /// <summary>
-    /// Polls only while a purchase is pending. On Android the status comes from tempII. Elsewhere
-    /// it is taken as 2 straight away. Statuses 2 and 3 end the purchase; any other value keeps it
-    /// pending for the next frame.
+    /// Polls only while a purchase is pending. On Android the status comes from purchaseStatus.
+    /// Elsewhere it is taken as 2 straight away. Statuses 2 and 3 end the purchase; any other value
+    /// keeps it pending for the next frame.
     /// </summary>
     public static void SMSing()
     {
@@ -303,7 +303,7 @@ public partial class MainScene : MonoBehaviour {
         int st;        
         if (SystemInfo.operatingSystem.IndexOf("Android") != -1)
         {
-            st = tempII;
+            st = purchaseStatus;
         }
         else
             st = 2;

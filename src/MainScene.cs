@@ -293,7 +293,7 @@ public partial class MainScene : MonoBehaviour
 	public static bool isSending = false;
 
 	public static string smsStr;
-	public static int tempII;
+	public static int purchaseStatus;
 	public static int isReg;
 	
 	

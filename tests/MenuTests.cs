@@ -208,7 +208,7 @@ public class MenuTests
         Play.ToStable();
         Host.Tap(906, 350);
         Play.Press("360 food");
-        MainScene.tempII = 2;
+        MainScene.purchaseStatus = 2;
         Host.Frames(2);
         Assert.Equal(50 + 360, Game.myFood);
         Assert.Equal(50 + 360, PlayerPrefs.GetInt("myFood", 0));

@@ -14,7 +14,7 @@ public class PlatformServices : MonoBehaviour
     // Billing: every purchase comes back unpaid (status 3); MainScene.SMSing reads it next frame.
     public void buyItemlll(int payID)
     {
-        MainScene.tempII = 3;
+        MainScene.purchaseStatus = 3;
     }
 
     public void showMNDirectButtonlll()
