@@ -178,15 +178,15 @@ public partial class Game : UnityEngine.MonoBehaviour {
         setAllHorseRewind();
         setAllHorsePlay(false);
         // Each array holds H_MAX entries. Index 0 is the player and 1 to H_MAX-1 are rivals.
-        hSpeed = (float[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(float));
-        hSpeedAdd = (float[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(float));
-        hPower = (float[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(float));
-        hRecovery = (float[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(float));
-        hStamina = (float[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(float));
-        hTimes = (int[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(int));
-        hLuck = (int[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(int));
-        hSort = (int[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(int));
-        hRunning = (int[])new UnityScript.Lang.Array(H_MAX).ToBuiltin(typeof(int));
+        hSpeed = new float[H_MAX];
+        hSpeedAdd = new float[H_MAX];
+        hPower = new float[H_MAX];
+        hRecovery = new float[H_MAX];
+        hStamina = new float[H_MAX];
+        hTimes = new int[H_MAX];
+        hLuck = new int[H_MAX];
+        hSort = new int[H_MAX];
+        hRunning = new int[H_MAX];
         // This check runs after the stat arrays were reset but before hInited is set. On failure
         // the method returns false with hInited still false, so the next call repeats the whole
         // setup. The fee and feed use hStage, not the stage argument.

@@ -96,14 +96,12 @@ public partial class Game : MonoBehaviour
 	/// </summary>
 	public virtual void initRoad ()
 	{
-		int h = 0;
-		Vector3 f = road1.position;
-		f.z = h;
-		road1.position = f;
-		int k = -90;
-		Vector3 g = road2.position;
-		g.z = k;
-		road2.position = g;
+		Vector3 pos = road1.position;
+		pos.z = 0;
+		road1.position = pos;
+		pos = road2.position;
+		pos.z = -90;
+		road2.position = pos;
 		myAudio.Stop();
 		myAudio.playOnAwake = false;
 	}
@@ -247,14 +245,14 @@ public partial class Game : MonoBehaviour
 			moneyobj = (GameObject) Resources.LoadAssetAtPath("Assets/Object/Other/money.mb",typeof(GameObject));
 		
 		int k = 0;
-		float l = 0;
+		float stepZ = 0;
 		int h;
 		for(h=0;h<monBox.Length;h++){
 			if(k<30)
-				l = horse1.position.z + 20 + k*20;
+				stepZ = horse1.position.z + 20 + k*20;
 			// Boxes sit 20 apart in z, each placed randomly 20 to 30 beyond its step, with x from
 			// -6 to 5.
-			Vector3 position = new Vector3((float)UnityEngine.Random.Range(-6,6),0.8067284f,UnityEngine.Random.Range(l + 20, l + 30));
+			Vector3 position = new Vector3(UnityEngine.Random.Range(-6,6),0.8067284f,UnityEngine.Random.Range(stepZ + 20, stepZ + 30));
 			GameObject moneyObj = (GameObject)Instantiate(moneyobj, position, Quaternion.identity);
 			mobj[h] = moneyObj;
 			k += 1;
@@ -268,82 +266,70 @@ public partial class Game : MonoBehaviour
 		if(gOver)
 			return ;
 		// Pickups spawn from 35 to 95 units ahead of the first horse.
-		float l = hHorse[0].position.z + 35;
+		float nearZ = hHorse[0].position.z + 35;
 		// The integer Range gives x from -6 to 5.
-		int k = UnityEngine.Random.Range(-6, 6);
-		Vector3 n = strBox.position;
-		n.x = k;
-		strBox.position = n;
-		int h = UnityEngine.Random.Range(-6, 6);
-		Vector3 p = moneyBox.position;
-		p.x = h;
-		moneyBox.position = p;
-		int f = UnityEngine.Random.Range(-6, 6);
-		Vector3 r = foodBox.position;
-		r.x = f;
-		foodBox.position = r;
-		int g = UnityEngine.Random.Range(-6, 6);
-		Vector3 t = speedBox.position;
-		t.x = g;
-		speedBox.position = t;
+		Vector3 pos = strBox.position;
+		pos.x = UnityEngine.Random.Range(-6, 6);
+		strBox.position = pos;
+		pos = moneyBox.position;
+		pos.x = UnityEngine.Random.Range(-6, 6);
+		moneyBox.position = pos;
+		pos = foodBox.position;
+		pos.x = UnityEngine.Random.Range(-6, 6);
+		foodBox.position = pos;
+		pos = speedBox.position;
+		pos.x = UnityEngine.Random.Range(-6, 6);
+		speedBox.position = pos;
 		// On starslevel 0 the trap and mushroom are parked at -100 on every axis to keep them off
 		// the track.
 		if(starslevel == 0){
-			Vector3 v = trapBox.position;
-			v.x = -100;
-			trapBox.position = v;
-			Vector3 x = mushroom.position;
-			x.x = -100;
-			mushroom.position = x;
-			Vector3 z = trapBox.position;
-			z.y = -100;
-			trapBox.position = z;
-			Vector3 ab = mushroom.position;
-			ab.y = -100;
-			mushroom.position = ab;
-			Vector3 ad = trapBox.position;
-			ad.z = -100;
-			trapBox.position = ad;
-			Vector3 af = mushroom.position;
-			af.z = -100;
-			mushroom.position = af;
+			pos = trapBox.position;
+			pos.x = -100;
+			trapBox.position = pos;
+			pos = mushroom.position;
+			pos.x = -100;
+			mushroom.position = pos;
+			pos = trapBox.position;
+			pos.y = -100;
+			trapBox.position = pos;
+			pos = mushroom.position;
+			pos.y = -100;
+			mushroom.position = pos;
+			pos = trapBox.position;
+			pos.z = -100;
+			trapBox.position = pos;
+			pos = mushroom.position;
+			pos.z = -100;
+			mushroom.position = pos;
 		}else{
-			int trapX = UnityEngine.Random.Range(-5, 5);
-			Vector3 ae = trapBox.position;
-			ae.x = trapX;
-			trapBox.position = ae;
-			int mushroomX = UnityEngine.Random.Range(-4, 4);
-			Vector3 ag = mushroom.position;
-			ag.x = mushroomX;
-			mushroom.position = ag;
-			float j = UnityEngine.Random.Range(l, l + 60);
-			Vector3 ai = trapBox.position;
-			ai.z = j;
-			trapBox.position = ai;
-			float i = UnityEngine.Random.Range(l, l + 60);
-			Vector3 ak = mushroom.position;
-			ak.z = i;
-			mushroom.position = ak;
+			pos = trapBox.position;
+			pos.x = UnityEngine.Random.Range(-5, 5);
+			trapBox.position = pos;
+			pos = mushroom.position;
+			pos.x = UnityEngine.Random.Range(-4, 4);
+			mushroom.position = pos;
+			pos = trapBox.position;
+			pos.z = UnityEngine.Random.Range(nearZ, nearZ + 60);
+			trapBox.position = pos;
+			pos = mushroom.position;
+			pos.z = UnityEngine.Random.Range(nearZ, nearZ + 60);
+			mushroom.position = pos;
 		}
-		float e = UnityEngine.Random.Range(l, l + 60);
-		Vector3 am = strBox.position;
-		am.z = e;
-		strBox.position = am;
-		float d = UnityEngine.Random.Range(l, l + 60);
-		Vector3 ao = speedBox.position;
-		ao.z = d;
-		speedBox.position = ao;
-		float c = UnityEngine.Random.Range(l, l + 60);
-		Vector3 aq = moneyBox.position;
-		aq.z = c;
-		moneyBox.position = aq;
+		pos = strBox.position;
+		pos.z = UnityEngine.Random.Range(nearZ, nearZ + 60);
+		strBox.position = pos;
+		pos = speedBox.position;
+		pos.z = UnityEngine.Random.Range(nearZ, nearZ + 60);
+		speedBox.position = pos;
+		pos = moneyBox.position;
+		pos.z = UnityEngine.Random.Range(nearZ, nearZ + 60);
+		moneyBox.position = pos;
 		// Range(1,5) yields 1 to 4, so the food box moves forward only one time in four. Otherwise
 		// it keeps its old z.
 		if(UnityEngine.Random.Range(1,5) == 2){
-			float b = UnityEngine.Random.Range(l, l + 60);
-			Vector3 @as = foodBox.position;
-			@as.z = b;
-			foodBox.position = @as;
+			pos = foodBox.position;
+			pos.z = UnityEngine.Random.Range(nearZ, nearZ + 60);
+			foodBox.position = pos;
 		}
 	}
 	

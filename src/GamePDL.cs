@@ -70,9 +70,8 @@ public class GamePDL
 		}
 		else
 		{
-			float h = gameObject.transform.position.z + z;
 			Vector3 v = gameObject.transform.position;
-            v.z = h;
+            v.z += z;
             gameObject.transform.position = v;
 		}
 	}
@@ -83,11 +82,10 @@ public class GamePDL
     /// </summary>
     public virtual void  Start()
 	{
-		object val;
-		val = Random.Range(50, 60);
-		moneyBox = new Transform[(int)val];
-		int jj = 30;
-		obj = new GameObject[(int)val];
+		int count = Random.Range(50, 60);
+		moneyBox = new Transform[count];
+		int slots = 30;
+		obj = new GameObject[count];
 		horseposition = new Vector3[H_MAX];
 		horseposition[0] = horse1.position;
 		// The path load works only in the editor; a player build keeps the prefab the scene gives.
@@ -100,20 +98,20 @@ public class GamePDL
 		{
 			// Only the first 30 pickups get their own 20-unit slot. Every later one reuses the
 			// last ztmp, so it lands in the same band of 30 to 40 units past slot 29.
-			if ((j < jj))
+			if ((j < slots))
 			{
 				// Example: for a horse at z=0 and j=2, ztmp is 60, so the pickup spawns between
 				// z=90 and z=100.
 				ztmp = (horse1.position.z + 20) + (j * 20);
 			}
-			obj[i] = (GameObject) GameObject.Instantiate(((Object) moneyPrefab), new Vector3((float) Random.Range(-6, 6), 0.8067284f, Random.Range(ztmp + 30, ztmp + 40)), Quaternion.identity);
+			obj[i] = (GameObject) GameObject.Instantiate(moneyPrefab, new Vector3(Random.Range(-6, 6), 0.8067284f, Random.Range(ztmp + 30, ztmp + 40)), Quaternion.identity);
 			j++;
 			moneyBox[i] = obj[i].transform;
 			moneyBox[i].localScale = new Vector3(1.447899f, 1.447899f, 1.447899f);
 		}
 		// This array has exactly one slot, index 0 for the player's horse, and 1 means it is still
 		// running. Steering in myHorseAI reads this slot.
-		hRunning = (int[]) (new UnityScript.Lang.Array(1)).ToBuiltin(typeof(int));
+		hRunning = new int[1];
 		hRunning[0] = 1;
 		DrawHelper.init();
 	}
@@ -129,9 +127,8 @@ public class GamePDL
 
     public virtual void initRoad()
 	{
-		int h = 180;
 		Vector3 v = road1.position;
-        v.z = h;
+        v.z = 180;
         road1.position = v;
 	}
 
@@ -159,14 +156,13 @@ public class GamePDL
 		// hHorse is static, so it survives between races and is only created the first time.
 		if (hHorse == null)
 		{
-			hHorse = (Transform[]) (new UnityScript.Lang.Array(1)).ToBuiltin(typeof(Transform));
+			hHorse = new Transform[1];
 		}
 		hHorse[0] = horse1;
-		ParticleEmitter horseEmit = (ParticleEmitter) ((Component) hHorse[0]).GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter horseEmit = (ParticleEmitter) hHorse[0].GetComponentInChildren(typeof(ParticleEmitter));
 		horseEmit.emit = false;
-		float h = horse1.position.z + 3;
 		Vector3 v = gameObject.transform.position;
-        v.z = h;
+        v.z = horse1.position.z + 3;
         gameObject.transform.position = v;
 		// The start z is truncated to int, so a fractional start position loses its fraction here.
 		target_startz = (int) getz();
@@ -188,13 +184,11 @@ public class GamePDL
 		float remz;
 		int xtmp;
 		int ytmp;
-		float h = horse1.position.z + 3;
 		Vector3 v = gameObject.transform.position;
-        v.z = h;
+        v.z = horse1.position.z + 3;
         gameObject.transform.position = v;
-		remz = horse1.position.z + 0.05f * gameSpeed * 1;
 		v = horse1.position;
-        v.z = remz;
+        v.z += 0.05f * gameSpeed;
         horse1.position = v;
 		roadx++;
 		// nowd is the index of the road segment the horse is on. remz is its position within a
@@ -432,16 +426,14 @@ public class GamePDL
 				GamePDL.ctrlState = 2;
 			}
 		}
-		float h;
 		if ((GamePDL.touchUDown))
 		{
 			// Lateral movement stops at x=6 on one side and x=-6.4 on the other, and happens only
 			// while the horse is still running.
 			if (!((horse1.position.x >= 6)) && GamePDL.hRunning[0] == 1)
 			{
-				h = horse1.position.x + 0.05f * gameSpeed;
 				Vector3 v = horse1.position;
-                v.x = h;
+                v.x += 0.05f * gameSpeed;
                 horse1.position = v;
 			}
 		}
@@ -449,9 +441,8 @@ public class GamePDL
 		{
 			if (!((horse1.position.x <= -6.4f)) && GamePDL.hRunning[0] == 1)
 			{
-				float h2 = horse1.position.x - 0.05f * gameSpeed;
 				Vector3 v = horse1.position;
-                v.x = h2;
+                v.x -= 0.05f * gameSpeed;
                 horse1.position = v;
 			}
 		}

@@ -73,12 +73,11 @@ public class Horse
 		}
 		if (state == Game.STATE_RACE)
 		{
-			float h;
 			if ((!Game.gStart || !Game.hInited || !Game.gInited || Game.isPause))
 			{
 				return;
 			}
-			h = UnityEngine.Random.Range((float).1f, (float).3f);
+			UnityEngine.Random.Range(.1f, .3f);
 			// The horse index comes from the sixth character of the object name, which must be a
 			// digit from 1 to 9. For example a name like "horse3" gives k=2.
 			int k = UnityScript.Lang.UnityBuiltins.parseInt(gameObject.transform.name.Substring(5, 1)) - 1;
@@ -91,7 +90,7 @@ public class Horse
 			}
 			if ((k == 0))
 			{
-				ParticleEmitter horseEmit = (ParticleEmitter) ((Component) Game.hHorse[k]).GetComponentInChildren(typeof(ParticleEmitter));
+				ParticleEmitter horseEmit = (ParticleEmitter) Game.hHorse[k].GetComponentInChildren(typeof(ParticleEmitter));
 				if ((Game.hSpeedAdd[k] <= 0))
 				{
 					horseEmit.emit = false;
@@ -101,13 +100,12 @@ public class Horse
 					horseEmit.emit = true;
 					horseEmit.minSize = 1 + Game.hSpeedAdd[k] * 20;
 					horseEmit.maxSize = 1 + Game.hSpeedAdd[k] * 20;
-					horseEmit.minEmission = (float) (15 + UnityScript.Lang.UnityBuiltins.parseInt(Game.hSpeedAdd[k] * 50));
-					horseEmit.maxEmission = (float) (15 + UnityScript.Lang.UnityBuiltins.parseInt(Game.hSpeedAdd[k] * 50));
+					horseEmit.minEmission = 15 + UnityScript.Lang.UnityBuiltins.parseInt(Game.hSpeedAdd[k] * 50);
+					horseEmit.maxEmission = 15 + UnityScript.Lang.UnityBuiltins.parseInt(Game.hSpeedAdd[k] * 50);
 				}
 			}
-			h = gameObject.transform.position.z + (Game.hSpeed[k] + Game.hSpeedAdd[k]) * Game.gameSpeed;
 			Vector3 v = gameObject.transform.position;
-            v.z = h;
+            v.z += (Game.hSpeed[k] + Game.hSpeedAdd[k]) * Game.gameSpeed;
             gameObject.transform.position = v;
 			{
 				// Each horse finishes only once, because hRunning is cleared at that point. Its
@@ -170,29 +168,23 @@ public class Horse
 							Game.horsewinprice[MainScene.nowHorseId] = Game.horsewinprice[MainScene.nowHorseId] + Game.getMoney;
 						}
 						Game.overTimes = 0;
-						float ttz = 0;
 						Vector3 v0 = strBox.position;
-                        v0.z = ttz;
+                        v0.z = 0;
                         strBox.position = v0;
-						ttz = 0;
 						v0 = speedBox.position;
-                        v0.z = ttz;
+                        v0.z = 0;
                         speedBox.position = v0;
-						ttz = 0;
 						v0 = foodBox.position;
-                        v0.z = ttz;
+                        v0.z = 0;
                         foodBox.position = v0;
-						ttz = 0;
 						v0 = moneyBox.position;
-                        v0.z = ttz;
+                        v0.z = 0;
                         moneyBox.position = v0;
-						ttz = 0;
 						v0 = mushroom.position;
-                        v0.z = ttz;
+                        v0.z = 0;
                         mushroom.position = v0;
-						ttz = 0;
 						v0 = trapBox.position;
-                        v0.z = ttz;
+                        v0.z = 0;
                         trapBox.position = v0;
 						Game.gOver = true;
 						// The next stage unlocks only for a top-3 finish on the newest open stage.
@@ -221,9 +213,8 @@ public class Horse
 			distX = Mathf.Abs(gameObject.transform.position.x - strBox.position.x);
 			if (!((distZ > 2)) && !((distX > 2)))
 			{
-				float ttz = -100;
 				Vector3 v0 = strBox.position;
-                v0.z = ttz;
+                v0.z = -100;
                 strBox.position = v0;
 				Game.hPower[k] = 36;
 			}
@@ -231,9 +222,8 @@ public class Horse
 			distX = Mathf.Abs(gameObject.transform.position.x - speedBox.position.x);
 			if (!((distZ > 2)) && !((distX > 2)))
 			{
-				float ttz = -100;
 				Vector3 v0 = speedBox.position;
-                v0.z = ttz;
+                v0.z = -100;
                 speedBox.position = v0;
 				Game.hSpeedAdd[k] = Game.H_ADD_MAX * 2;
 			}
@@ -241,9 +231,8 @@ public class Horse
 			distX = Mathf.Abs(gameObject.transform.position.x - trapBox.position.x);
 			if (!((distZ > 2)) && !((distX > 2)))
 			{
-				float ttz = -100;
 				Vector3 v0 = trapBox.position;
-                v0.z = ttz;
+                v0.z = -100;
                 trapBox.position = v0;
 				// A horse still slowed by the last trap gets its speed back before the new one is
 				// saved.
@@ -259,9 +248,8 @@ public class Horse
 			distX = Mathf.Abs(gameObject.transform.position.x - mushroom.position.x);
 			if (!((distZ > 1)) && !((distX > 2)))
 			{
-				float ttz = -100;
 				Vector3 v0 = mushroom.position;
-                v0.z = ttz;
+                v0.z = -100;
                 mushroom.position = v0;
 				Game.dizzytime = 500;
 			}
@@ -269,9 +257,8 @@ public class Horse
 			distX = Mathf.Abs(gameObject.transform.position.x - moneyBox.position.x);
 			if (!((distZ > 2)) && !((distX > 2)))
 			{
-				float ttz = -100;
 				Vector3 v0 = moneyBox.position;
-                v0.z = ttz;
+                v0.z = -100;
                 moneyBox.position = v0;
 				if (k == 0)
 				{
@@ -282,9 +269,8 @@ public class Horse
 			distX = Mathf.Abs(gameObject.transform.position.x - foodBox.position.x);
 			if (!((distZ > 2)) && !((distX > 2)))
 			{
-				float ttz = -100;
 				Vector3 v0 = foodBox.position;
-                v0.z = ttz;
+                v0.z = -100;
                 foodBox.position = v0;
 				if (k == 0)
 				{

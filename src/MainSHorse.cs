@@ -26,30 +26,26 @@ MonoBehaviour
 			int i = UnityScript.Lang.UnityBuiltins.parseInt(gameObject.transform.name.Substring(5, 1)) - 1;
 			if ((i == 0))
 			{
-				float h = gameObject.transform.position.z + 0.16f * DrawHelper.speed;
 				Vector3 v = gameObject.transform.position;
-                v.z = h;
+                v.z += 0.16f * DrawHelper.speed;
                 gameObject.transform.position = v;
 			}
 			if ((i == 1))
 			{
-				float h = gameObject.transform.position.z + 0.18f * DrawHelper.speed;
 				Vector3 v = gameObject.transform.position;
-                v.z = h;
+                v.z += 0.18f * DrawHelper.speed;
                 gameObject.transform.position = v;
 			}
 			if ((i == 2))
 			{
-				float h = gameObject.transform.position.z + 0.2f * DrawHelper.speed;
 				Vector3 v = gameObject.transform.position;
-                v.z = h;
+                v.z += 0.2f * DrawHelper.speed;
                 gameObject.transform.position = v;
 			}
 			if (((gameObject.transform.position.z > 38)))
 			{
-				float h = 10;
 				Vector3 v = gameObject.transform.position;
-                v.z = h;
+                v.z = 10;
                 gameObject.transform.position = v;
 			}
 		}

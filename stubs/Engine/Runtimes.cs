@@ -1,6 +1,5 @@
 // Stand-in for the script runtime the scripts were translated from: UnityScript's
 // UnityScript.Lang (its dynamic Array and parseInt).
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -12,23 +11,11 @@ namespace UnityScript.Lang
 
         public Array() { }
 
-        // n empty slots.
-        public Array(int n) { for (int i = 0; i < n; i++) items.Add(null); }
-
         public int length { get { return items.Count; } }
 
         public object this[int index] { get { return items[index]; } set { items[index] = value; } }
 
         public int Push(object value) { items.Add(value); return items.Count; }
-
-        // A typed array of the same length; an empty slot gives the type's default value.
-        public System.Array ToBuiltin(Type type)
-        {
-            System.Array result = System.Array.CreateInstance(type, items.Count);
-            for (int i = 0; i < items.Count; i++)
-                if (items[i] != null) result.SetValue(type.IsInstanceOfType(items[i]) ? items[i] : Convert.ChangeType(items[i], type, CultureInfo.InvariantCulture), i);
-            return result;
-        }
     }
 
     public class UnityBuiltins
