@@ -81,7 +81,7 @@ public class DrawHelper : MonoBehaviour {
     /// Draws one digit cell, 0 to 9, at its own size. The UV x offset is number / 10, e.g. 7 starts
     /// at 0.7.
     /// </summary>
-    public static void drawNumberString1(Texture img, int dx, int dy, int number,int kx)
+    public static void drawDigit(Texture img, int dx, int dy, int number,int kx)
     { 
         if (img == null)
         {
@@ -142,21 +142,21 @@ public class DrawHelper : MonoBehaviour {
         Graphics.DrawTexture(new Rect(dx, dy, dw, dh), img, new Rect(dw * col * 1f / img.width * 1f, 0, w, 1), 0, 0, 0, 0);        
     }
 
-    public static void drawImage1(Texture img, int dx, int dy)
+    public static void drawScaledImage(Texture img, int dx, int dy)
     {
         if (img == null)
             return;
         // Scaled by Scale with its aspect ratio kept.
         GUI.DrawTexture(new Rect(dx, dy, img.width * Scale, img.height * Scale), img, ScaleMode.ScaleToFit, true, 0);
     }
-    public static void drawImage2(Texture img, int dx, int dy)
+    public static void drawSmallImage(Texture img, int dx, int dy)
     {
         if (img == null)
             return;
         // Fixed 0.7 size that ignores Scale.
         GUI.DrawTexture(new Rect(dx, dy, img.width * 0.7f, img.height *0.7f), img, ScaleMode.ScaleToFit, true, 0);        
     }
-    public static void drawImage3(Texture img, int dx, int dy)
+    public static void drawSmallScaledImage(Texture img, int dx, int dy)
     {
         if (img == null)
             return;        

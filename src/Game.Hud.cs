@@ -79,7 +79,7 @@ public partial class Game : MonoBehaviour
         else
         {
             GUI.skin = horse_skin1;
-            DrawHelper.drawImage1(pauseImg, (int)(DrawHelper.ScreenWidth - pauseImg.width * DrawHelper.Scale - 5 * DrawHelper.Scale), (int)(150 * DrawHelper.Scale));
+            DrawHelper.drawScaledImage(pauseImg, (int)(DrawHelper.ScreenWidth - pauseImg.width * DrawHelper.Scale - 5 * DrawHelper.Scale), (int)(150 * DrawHelper.Scale));
             // Same layout as the wide branch, with every size and offset multiplied by
             // DrawHelper.Scale.
             barX = (int)((Screen.width - 540 * DrawHelper.Scale) / 2);
@@ -260,9 +260,9 @@ public partial class Game : MonoBehaviour
             }
             else
             {
-                DrawHelper.drawImage1(dollerImg, (int)hudX, (int)(20 * DrawHelper.Scale));
+                DrawHelper.drawScaledImage(dollerImg, (int)hudX, (int)(20 * DrawHelper.Scale));
                 DrawHelper.drawNumberString(num1Imgsmall, (int)(hudX + 50 * DrawHelper.Scale), (int)(28 * DrawHelper.Scale), myMoney.ToString(), -2);
-                DrawHelper.drawImage1(foodImg, (int)(hudX + 300 * DrawHelper.Scale), (int)(20 * DrawHelper.Scale));
+                DrawHelper.drawScaledImage(foodImg, (int)(hudX + 300 * DrawHelper.Scale), (int)(20 * DrawHelper.Scale));
                 DrawHelper.drawNumberString(num1Imgsmall, (int)(hudX + 350 * DrawHelper.Scale), (int)(28 * DrawHelper.Scale), myFood.ToString(), -2);
             }
 
@@ -317,7 +317,7 @@ public partial class Game : MonoBehaviour
             {
                 DrawHelper.drawNumberString(num2Imgsmall, (int)(130 * DrawHelper.Scale), (int)(35 * DrawHelper.Scale), minutesText, -2);
                 DrawHelper.drawNumberString(num2Imgsmall, (int)(190 * DrawHelper.Scale), (int)(35 * DrawHelper.Scale), secondsText, -2);
-                DrawHelper.drawImage1(mhImg, (int)(173 * DrawHelper.Scale), (int)(35 * DrawHelper.Scale));
+                DrawHelper.drawScaledImage(mhImg, (int)(173 * DrawHelper.Scale), (int)(35 * DrawHelper.Scale));
                 DrawHelper.drawNumberString(num3Imgsmall, (int)(130 * DrawHelper.Scale), (int)(78 * DrawHelper.Scale), remainingText, -2);
             }
         }
@@ -348,7 +348,7 @@ public partial class Game : MonoBehaviour
                 }
                 else
                 {
-                    DrawHelper.drawImage1(finishImg, (int)((Screen.width - finishImg.width * DrawHelper.Scale) / 2), (int)(Screen.height - overTimes * DrawHelper.Scale));
+                    DrawHelper.drawScaledImage(finishImg, (int)((Screen.width - finishImg.width * DrawHelper.Scale) / 2), (int)(Screen.height - overTimes * DrawHelper.Scale));
                 }
             }
             else
@@ -384,15 +384,15 @@ public partial class Game : MonoBehaviour
                 {
                     if (hMySort > 3)
                     {
-                        DrawHelper.drawImage1(resultImg1, (int)resultX, (int)resultY);
+                        DrawHelper.drawScaledImage(resultImg1, (int)resultX, (int)resultY);
                     }
                     else
                     {
-                        DrawHelper.drawImage1(resultImg, (int)resultX, (int)resultY);
+                        DrawHelper.drawScaledImage(resultImg, (int)resultX, (int)resultY);
                     }
                     DrawHelper.drawNumberString(num1Imgsmall, (int)(resultX + 118 * DrawHelper.Scale), (int)(resultY + 224 * DrawHelper.Scale), getMoney.ToString(), -2);
                     DrawHelper.drawNumberString(num1Imgsmall, (int)(resultX + 345 * DrawHelper.Scale), (int)(resultY + 224 * DrawHelper.Scale), getPts.ToString(), -2);
-                    DrawHelper.drawImage1(sortImg[hMySort - 1], (int)(20 + resultX + (resultImg.width * DrawHelper.Scale - 400 * DrawHelper.Scale) / 2), (int)(resultY + 75 * DrawHelper.Scale));
+                    DrawHelper.drawScaledImage(sortImg[hMySort - 1], (int)(20 + resultX + (resultImg.width * DrawHelper.Scale - 400 * DrawHelper.Scale) / 2), (int)(resultY + 75 * DrawHelper.Scale));
                 }
 
                 if (hMySort > 3)
@@ -403,7 +403,7 @@ public partial class Game : MonoBehaviour
                     }
                     else
                     {
-                        DrawHelper.drawImage1(failedImg, (int)(resultX + (resultImg.width - failedImg.width) / 2 * DrawHelper.Scale), (int)(resultY + 130 * DrawHelper.Scale));
+                        DrawHelper.drawScaledImage(failedImg, (int)(resultX + (resultImg.width - failedImg.width) / 2 * DrawHelper.Scale), (int)(resultY + 130 * DrawHelper.Scale));
                     }
                 }
                 else
@@ -671,7 +671,7 @@ public partial class Game : MonoBehaviour
                         // meter image is reloaded before the stage restarts.
                         setAllHorseRewind();
                         arrow1.position = arrowposition1;
-                        hPower[0] = 36;
+                        hPower[0] = H_POWER_MAX;
                         LoadPowerImage();
                         runStage(hStage);
                     }

@@ -75,7 +75,7 @@ public partial class Game : MonoBehaviour {
 			gameSpeed=GAME_SPEED * Time.deltaTime * 7;
 		}
 		Debug.Log(MainScene.stageSelect.ToString());
-		FixedUpdate1(); 
+		advanceFrames(); 
 		
 		if(curState != STATE_RACE){
 			

@@ -126,7 +126,7 @@ public partial class Game : MonoBehaviour
 	/// Each call advances four counters; a frame changes every 7 calls and wraps by array length.
 	/// For example, counter 15 with a 3-frame array gives index 2.
 	/// </summary>
-	public virtual void FixedUpdate1 ()
+	public virtual void advanceFrames ()
 	{
 		curCounter++;
 	indexOfImg= (int)((curCounter/7)%fingerone.Length);
@@ -146,11 +146,11 @@ public partial class Game : MonoBehaviour
 		int i;
 	i=indexOfImg;
 	if(i==0)
-		DrawHelper.drawImage3(fingerone[0],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
+		DrawHelper.drawSmallScaledImage(fingerone[0],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
 	else if(i==1)
-		DrawHelper.drawImage3(fingerone[1],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
+		DrawHelper.drawSmallScaledImage(fingerone[1],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
 	else if(i==2)
-		DrawHelper.drawImage3(fingerone[2],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
+		DrawHelper.drawSmallScaledImage(fingerone[2],0,(int)(DrawHelper.ScreenHeight - ctrlImg.height*DrawHelper.Scale));
 	}
 	
 	/// <summary>
@@ -161,9 +161,9 @@ public partial class Game : MonoBehaviour
 		int i;
 	i=indexOfImg1;
 	if(i==0)
-		DrawHelper.drawImage3(fingertwo[0],(int)(DrawHelper.ScreenWidth - rushImg.width*DrawHelper.Scale/2 - 30*DrawHelper.Scale),(int)(DrawHelper.ScreenHeight - rushImg.height*DrawHelper.Scale - 40*DrawHelper.Scale));
+		DrawHelper.drawSmallScaledImage(fingertwo[0],(int)(DrawHelper.ScreenWidth - rushImg.width*DrawHelper.Scale/2 - 30*DrawHelper.Scale),(int)(DrawHelper.ScreenHeight - rushImg.height*DrawHelper.Scale - 40*DrawHelper.Scale));
 	else if(i==1)
-		DrawHelper.drawImage3(fingertwo[1],(int)(DrawHelper.ScreenWidth - rushImg.width*DrawHelper.Scale/2 - 30*DrawHelper.Scale),(int)(DrawHelper.ScreenHeight - rushImg.height*DrawHelper.Scale - 40*DrawHelper.Scale));
+		DrawHelper.drawSmallScaledImage(fingertwo[1],(int)(DrawHelper.ScreenWidth - rushImg.width*DrawHelper.Scale/2 - 30*DrawHelper.Scale),(int)(DrawHelper.ScreenHeight - rushImg.height*DrawHelper.Scale - 40*DrawHelper.Scale));
 	
 	}
 	

@@ -216,7 +216,7 @@ public class Horse
 				Vector3 v0 = strBox.position;
                 v0.z = -100;
                 strBox.position = v0;
-				Game.hPower[k] = 36;
+				Game.hPower[k] = Game.H_POWER_MAX;
 			}
 			distZ = Mathf.Abs(gameObject.transform.position.z - speedBox.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - speedBox.position.x);

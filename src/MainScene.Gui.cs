@@ -102,7 +102,7 @@ public partial class MainScene : MonoBehaviour
          -20, titleBigImg.width * 0.8f,
          titleBigImg.height * 0.8f), titleBigImg);
    else
-    DrawHelper.drawImage1(titleBigImg, (int)((DrawHelper.ScreenWidth - titleBigImg.width * DrawHelper.Scale) / 2 + 16 * DrawHelper.Scale), (int)(-50 * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(titleBigImg, (int)((DrawHelper.ScreenWidth - titleBigImg.width * DrawHelper.Scale) / 2 + 16 * DrawHelper.Scale), (int)(-50 * DrawHelper.Scale));
    // start[5] is also the marker the stable screen checks before releasing the start textures.
    if (start[5] == null)
     start[5] = Resources.Load("GUI/start6", typeof(Texture2D)) as Texture2D;
@@ -115,10 +115,10 @@ public partial class MainScene : MonoBehaviour
      {
       if (DrawHelper.ScreenWidth > 960)
       {
-       DrawHelper.drawImage3(start[5], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 60 * DrawHelper.Scale), (int)(300 * DrawHelper.Scale));
+       DrawHelper.drawSmallScaledImage(start[5], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 60 * DrawHelper.Scale), (int)(300 * DrawHelper.Scale));
       }
       else
-       DrawHelper.drawImage3(start[5], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+       DrawHelper.drawSmallScaledImage(start[5], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
      }
      else
      {
@@ -135,7 +135,7 @@ public partial class MainScene : MonoBehaviour
     {
      if (starttouched)
      {
-      DrawHelper.drawImage3(start[5], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+      DrawHelper.drawSmallScaledImage(start[5], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
      }
      else Drawbutton1();
     }
@@ -275,7 +275,7 @@ public partial class MainScene : MonoBehaviour
    else
    {
     GUI.DrawTexture(new Rect(0, 0, 480, 320), mainBgImg);
-    DrawHelper.drawImage1(titleImg, 0, (int)(-20 * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(titleImg, 0, (int)(-20 * DrawHelper.Scale));
    }
    // dispOffY applies only to the two panels. It is removed again before the bottom buttons so
    // they stay fixed.
@@ -488,9 +488,9 @@ public partial class MainScene : MonoBehaviour
    }
    else
    {
-    DrawHelper.drawImage1(dollerImg, (int)(offx1 + 110 * DrawHelper.Scale), (int)(offy1 + (480 - 134) * DrawHelper.Scale));
-    DrawHelper.drawImage1(foodImg, (int)(offx1 + 110 * DrawHelper.Scale), (int)(offy1 + 416 * DrawHelper.Scale));
-    DrawHelper.drawImage1(bianzi, (int)(offx1 + 110 * DrawHelper.Scale), (int)(offy1 + 486 * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(dollerImg, (int)(offx1 + 110 * DrawHelper.Scale), (int)(offy1 + (480 - 134) * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(foodImg, (int)(offx1 + 110 * DrawHelper.Scale), (int)(offy1 + 416 * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(bianzi, (int)(offx1 + 110 * DrawHelper.Scale), (int)(offy1 + 486 * DrawHelper.Scale));
    }
    GUI.Label(new Rect(offx1 + (180 - 10) * DrawHelper.Scale, offy1 + 357 * DrawHelper.Scale,
         180 * DrawHelper.Scale, 36), Game.myMoney + "");
@@ -671,7 +671,7 @@ public partial class MainScene : MonoBehaviour
    else
    {
     GUI.DrawTexture(new Rect(0, 0, 480, 320), mainBgImg);
-    DrawHelper.drawImage1(titleImg, 0, (int)(-20 * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(titleImg, 0, (int)(-20 * DrawHelper.Scale));
    }
    // The map content is drawn at -offy, so the negative stageTimes offset during a slide moves it
    // down.
@@ -797,12 +797,12 @@ public partial class MainScene : MonoBehaviour
    }
    else
    {
-    DrawHelper.drawImage1(dollerImg, (int)(barX - 50 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
-    DrawHelper.drawImage1(addImg, (int)(barX + 185 * DrawHelper.Scale - 10), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
+    DrawHelper.drawScaledImage(dollerImg, (int)(barX - 50 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
+    DrawHelper.drawScaledImage(addImg, (int)(barX + 185 * DrawHelper.Scale - 10), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
     GUI.Label(new Rect(barX - 10 * DrawHelper.Scale, DrawHelper.ScreenHeight - 55 * DrawHelper.Scale - offy, 180 * DrawHelper.Scale, 36),
               Game.myMoney + "");
-    DrawHelper.drawImage1(foodImg, (int)(barX + 235 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
-    DrawHelper.drawImage1(addImg, (int)(barX + 410 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
+    DrawHelper.drawScaledImage(foodImg, (int)(barX + 235 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
+    DrawHelper.drawScaledImage(addImg, (int)(barX + 410 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy));
     GUI.Label(new Rect(barX + 270 * DrawHelper.Scale - 20 * DrawHelper.Scale, DrawHelper.ScreenHeight - 55 * DrawHelper.Scale - offy, 180 * DrawHelper.Scale, 36),
               Game.myFood + "");
    }
@@ -997,7 +997,7 @@ public partial class MainScene : MonoBehaviour
    else
    {
     GUI.DrawTexture(new Rect(0, 0, 480, 320), mainBgImg);
-    DrawHelper.drawImage1(titleImg, 0, (int)(-20 * DrawHelper.Scale));
+    DrawHelper.drawScaledImage(titleImg, 0, (int)(-20 * DrawHelper.Scale));
    }
    offy1 = stageTimes;
    GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale,
@@ -1100,12 +1100,12 @@ public partial class MainScene : MonoBehaviour
    }
    else
    {
-    DrawHelper.drawImage1(dollerImg, (int)(barX - 50 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
-    DrawHelper.drawImage1(addImg, (int)(barX + 185 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
+    DrawHelper.drawScaledImage(dollerImg, (int)(barX - 50 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
+    DrawHelper.drawScaledImage(addImg, (int)(barX + 185 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
     GUI.Label(new Rect(barX - 10 * DrawHelper.Scale, DrawHelper.ScreenHeight - 55 * DrawHelper.Scale - offy1, 180 * DrawHelper.Scale, 36),
               Game.myMoney + "");
-    DrawHelper.drawImage1(foodImg, (int)(barX + 235 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
-    DrawHelper.drawImage1(addImg, (int)(barX + 410 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
+    DrawHelper.drawScaledImage(foodImg, (int)(barX + 235 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
+    DrawHelper.drawScaledImage(addImg, (int)(barX + 410 * DrawHelper.Scale), (int)(DrawHelper.ScreenHeight - 63 * DrawHelper.Scale - offy1));
     GUI.Label(new Rect(barX + 270 * DrawHelper.Scale - 20 * DrawHelper.Scale, DrawHelper.ScreenHeight - 55 * DrawHelper.Scale - offy1, 180 * DrawHelper.Scale, 36),
               Game.myFood + "");
    }

@@ -359,7 +359,7 @@ public partial class MainScene : MonoBehaviour
 		gcTouched=false;gcTouched1=false;gcTouched2=false;gcTouched3=false;starttouched=false;abouttouched=false;moregamestouched=false;
 		racetouched=false;bettouched=false;gifttouched=false;freeTouched=false;
 		}
-	public virtual void FixedUpdate1(){
+	public virtual void advanceFrames(){
 		// The counters advance once per call, and the frame changes every 7 ticks. For example,
 		// with 5 start textures, counter 30 gives 30/7 = 4, and 4 % 4 = 0.
 		curCounter++;indexOfImg=(int)((curCounter/7)%(start.Length-1));
@@ -383,15 +383,15 @@ public partial class MainScene : MonoBehaviour
 		// The start button is drawn 60 scaled pixels left of the centred slot and at y 300, while
 		// its hit box uses an offset of 10 and y 280.
 		if(imageIndex==0)
-		DrawHelper.drawImage3(start[0],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
+		DrawHelper.drawSmallScaledImage(start[0],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
 		else if(imageIndex==1)
-			DrawHelper.drawImage3(start[1],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
+			DrawHelper.drawSmallScaledImage(start[1],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
 		else if(imageIndex==2)
-			DrawHelper.drawImage3(start[2],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
+			DrawHelper.drawSmallScaledImage(start[2],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
 		else if(imageIndex==3)
-			DrawHelper.drawImage3(start[3],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
+			DrawHelper.drawSmallScaledImage(start[3],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
 		else if(imageIndex==4)
-			DrawHelper.drawImage3(start[4],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
+			DrawHelper.drawSmallScaledImage(start[4],(int)((DrawHelper.ScreenWidth-250*DrawHelper.Scale)/2-60*DrawHelper.Scale), (int)(300*DrawHelper.Scale));
 
 	}
 

@@ -58,7 +58,7 @@ public partial class MainScene : MonoBehaviour {
     }
 
     /// <summary>
-    /// Draws start-button frame indexOfImg (0 to 4) through drawImage3, so at 0.7 times Scale. An
+    /// Draws start-button frame indexOfImg (0 to 4) through drawSmallScaledImage, so at 0.7 times Scale. An
     /// index outside that range draws nothing.
     /// </summary>
     public virtual void Drawbutton1()
@@ -76,15 +76,15 @@ public partial class MainScene : MonoBehaviour {
         // x centres a 250-unit-wide button, moved 10 scaled pixels left. y is always 280 scaled
         // pixels from the top.
         if (i == 0)
-            DrawHelper.drawImage3(start[0], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+            DrawHelper.drawSmallScaledImage(start[0], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
         else if (i == 1)
-            DrawHelper.drawImage3(start[1], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+            DrawHelper.drawSmallScaledImage(start[1], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
         else if (i == 2)
-            DrawHelper.drawImage3(start[2], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+            DrawHelper.drawSmallScaledImage(start[2], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
         else if (i == 3)
-            DrawHelper.drawImage3(start[3], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+            DrawHelper.drawSmallScaledImage(start[3], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
         else if (i == 4)
-            DrawHelper.drawImage3(start[4], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
+            DrawHelper.drawSmallScaledImage(start[4], (int)((DrawHelper.ScreenWidth - 250 * DrawHelper.Scale) / 2 - 10 * DrawHelper.Scale), (int)(280 * DrawHelper.Scale));
     }
 
     /// <summary>
@@ -133,7 +133,7 @@ public partial class MainScene : MonoBehaviour {
         else
             gameObject.SendMessage("showMNDirectButtonlll");
 
-        FixedUpdate1();
+        advanceFrames();
         // Unity mouse y counts from the bottom, so it is flipped against ScreenHeight into the
         // top-down GUI space. A press or release returns at once, which skips the food check and
         // touch handling for that frame.
