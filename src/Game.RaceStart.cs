@@ -117,43 +117,43 @@ public partial class Game : UnityEngine.MonoBehaviour {
         // rider.
         if (curState == STATE_GAMBLE) {
             if (MainScene.nowHorseId == 0) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[0];
+                myHorseMat.mainTexture = hTexture[0];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
             if (MainScene.nowHorseId == 1) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[3];
+                myHorseMat.mainTexture = hTexture[3];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
             if (MainScene.nowHorseId == 2) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[4];
+                myHorseMat.mainTexture = hTexture[4];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
             if (MainScene.nowHorseId == 3) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[0];
+                myHorseMat.mainTexture = hTexture[0];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
         } else {
             if (MainScene.nowHorseId == 0) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[0];
+                myHorseMat.mainTexture = hTexture[0];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
             if (MainScene.nowHorseId == 1) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[3];
+                myHorseMat.mainTexture = hTexture[3];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
             if (MainScene.nowHorseId == 2) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[4];
+                myHorseMat.mainTexture = hTexture[4];
                 setHeight(horse1Man, 5.7f);
                 setHeight(jiangshi, -100);
             }
             if (MainScene.nowHorseId == 3) {
-                myHorseMat.mainTexture = (UnityEngine.Texture)hTexture[6];
+                myHorseMat.mainTexture = hTexture[6];
                 setHeight(horse1Man, -100);
                 setHeight(jiangshi, 5.7f);
             }

@@ -272,7 +272,7 @@ public partial class Game : MonoBehaviour
     public static int[] POS_GAMBLE_RESULT_X;
     public static int[] POS_GAMBLE_Y;
 
-    public static object isGambleDataInited;
+    public static bool isGambleDataInited;
     public static int winW;
     public static int winH;
     public static int WindowCenterX;
@@ -453,9 +453,8 @@ public partial class Game : MonoBehaviour
         curHorse = 0;
         gambletimes = 0;
         PlayerPrefs.SetInt("gambletimes", gambletimes);
-        // isGambleDataInited is an object, and Convert.ToBoolean(null) is false, so the setup
-        // branch runs while it is unset.
-        if (Convert.ToBoolean(isGambleDataInited))
+        // The setup branch runs while isGambleDataInited is unset.
+        if (isGambleDataInited)
         {
             winOffset = MAX_WIN_OFFSET;
             hHorse[0] = horse1;

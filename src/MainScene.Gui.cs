@@ -284,23 +284,23 @@ public partial class MainScene : MonoBehaviour
 
    GUI.DrawTexture(new Rect(offx + 50 * DrawHelper.Scale, -50 * DrawHelper.Scale + offy1, 22 * DrawHelper.Scale,
           207 * DrawHelper.Scale), chainImg);
-   GUI.DrawTexture(new Rect(offx + (dlgImg.width - 80 * (1f / 1f)) * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(offx + (dlgImg.width - 80) * DrawHelper.Scale,
           -50 * DrawHelper.Scale + offy1, 22 * DrawHelper.Scale,
           207 * DrawHelper.Scale), chainImg);
-   GUI.DrawTexture(new Rect(offx, offy1 + 65 * (1f / 1f) * DrawHelper.Scale - 25 * (1f / 1f) * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(offx, offy1 + 65 * DrawHelper.Scale - 25 * DrawHelper.Scale,
           dlgImg.width * DrawHelper.Scale, dlgImg.height * DrawHelper.Scale), dlgImg);
-   GUI.DrawTexture(new Rect(offx1 + 50 * (1f / 1f) * DrawHelper.Scale, -50 * (1f / 1f) * DrawHelper.Scale + offy1, 22 * (1f / 1f) * DrawHelper.Scale,
-          207 * (1f / 1f) * DrawHelper.Scale), chainImg);
-   GUI.DrawTexture(new Rect(offx1 + (dlgImg.width - 80 * (1f / 1f)) * DrawHelper.Scale, -50 * (1f / 1f) * DrawHelper.Scale + offy1, 22 * (1f / 1f) * DrawHelper.Scale,
-          207 * (1f / 1f) * DrawHelper.Scale), chainImg);
-   GUI.DrawTexture(new Rect(offx1, offy1 + 65 * (1f / 1f) * DrawHelper.Scale - 25 * (1f / 1f) * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(offx1 + 50 * DrawHelper.Scale, -50 * DrawHelper.Scale + offy1, 22 * DrawHelper.Scale,
+          207 * DrawHelper.Scale), chainImg);
+   GUI.DrawTexture(new Rect(offx1 + (dlgImg.width - 80) * DrawHelper.Scale, -50 * DrawHelper.Scale + offy1, 22 * DrawHelper.Scale,
+          207 * DrawHelper.Scale), chainImg);
+   GUI.DrawTexture(new Rect(offx1, offy1 + 65 * DrawHelper.Scale - 25 * DrawHelper.Scale,
           dlgImg.width * DrawHelper.Scale, dlgImg.height * DrawHelper.Scale), dlgImg);
    GUI.DrawTexture(new Rect(offx + 80 * DrawHelper.Scale, offy1 + 100 * DrawHelper.Scale,
           240 * DrawHelper.Scale, 240 * DrawHelper.Scale), horseRender[nowHorseId]);
    // The unlock button shows only for horses with buyHorse == 0 and only while no dialog is open.
    // Each horse id 1..7 opens its own offer dialog (7, 8, 15, 20, 21, 26, 27). Id 0 has no offer.
    if (!showWindow && Game.buyHorse[nowHorseId] == 0)
-    if (GUI.Button(new Rect(offx + (80 * (1f / 1f) + 180 * (1f / 1f)) * DrawHelper.Scale, offy1 + (100 * (1f / 1f) + 150 * (1f / 1f)) * DrawHelper.Scale,
+    if (GUI.Button(new Rect(offx + (80 + 180) * DrawHelper.Scale, offy1 + (100 + 150) * DrawHelper.Scale,
         124 * DrawHelper.Scale, 58 * DrawHelper.Scale), Texts[90]))
     {
      if (nowHorseId == 1)
@@ -319,15 +319,15 @@ public partial class MainScene : MonoBehaviour
       openWindow(27, WM_DECLARE);
     }
 
-   GUI.DrawTexture(new Rect(offx + (80 * (1f / 1f) - 40) * DrawHelper.Scale, offy1 + (100 * (1f / 1f) + 80) * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(offx + (80 - 40) * DrawHelper.Scale, offy1 + (100 + 80) * DrawHelper.Scale,
           prevImg.width * DrawHelper.Scale, prevImg.height * DrawHelper.Scale), prevImg);
-   GUI.DrawTexture(new Rect(offx + (80 * (1f / 1f) + 270) * DrawHelper.Scale, offy1 + (100 * (1f / 1f) + 80) * DrawHelper.Scale,
+   GUI.DrawTexture(new Rect(offx + (80 + 270) * DrawHelper.Scale, offy1 + (100 + 80) * DrawHelper.Scale,
           nextImg.width * DrawHelper.Scale, nextImg.height * DrawHelper.Scale), nextImg);
    if (DrawHelper.ScreenWidth > 500)
-    GUI.Label(new Rect(offx + 132 * DrawHelper.Scale, offy1 + 65 * (1f / 1f) * DrawHelper.Scale,
+    GUI.Label(new Rect(offx + 132 * DrawHelper.Scale, offy1 + 65 * DrawHelper.Scale,
         160, 36), Texts[18]);
    else
-    GUI.Label(new Rect(offx + 132 * DrawHelper.Scale, offy1 + 65 * (1f / 1f) * DrawHelper.Scale,
+    GUI.Label(new Rect(offx + 132 * DrawHelper.Scale, offy1 + 65 * DrawHelper.Scale,
         160 * DrawHelper.Scale, 36), Texts[18]);
    // Stars by horse id: ids 0-3 get id + 1 stars, ids 4-5 get 4 and ids 6-7 get 5.
    if (nowHorseId > 5)
@@ -428,24 +428,24 @@ public partial class MainScene : MonoBehaviour
     for (segment = 0; segment < tenths + 1; segment++)
      GUI.DrawTexture(new Rect(offx + 32 * DrawHelper.Scale + 160 * DrawHelper.Scale,
                offy1 + (325 + 62 * i2) * DrawHelper.Scale + 7 * DrawHelper.Scale,
-               iImg[0].width * DrawHelper.Scale * (float)(1 + nowHorseId + tenths * 0.2f) / 10, iImg[0].height * DrawHelper.Scale), iImg[i2]);
+               iImg[0].width * DrawHelper.Scale * (1 + nowHorseId + tenths * 0.2f) / 10, iImg[0].height * DrawHelper.Scale), iImg[i2]);
    }
 
    if (DrawHelper.ScreenWidth > 500)
-    GUI.Label(new Rect(offx1 + 50 * DrawHelper.Scale, offy1 + 65 * (1f / 1f) * DrawHelper.Scale,
+    GUI.Label(new Rect(offx1 + 50 * DrawHelper.Scale, offy1 + 65 * DrawHelper.Scale,
         180, 36), Texts[19]);
    else
-    GUI.Label(new Rect(offx1 + 50 * DrawHelper.Scale, offy1 + 65 * (1f / 1f) * DrawHelper.Scale,
+    GUI.Label(new Rect(offx1 + 50 * DrawHelper.Scale, offy1 + 65 * DrawHelper.Scale,
         180 * DrawHelper.Scale, 36), Texts[19]);
    GUI.DrawTexture(
-       new Rect(offx1 + 48 * (1f / 1f) * DrawHelper.Scale, 140 * DrawHelper.Scale + offy1,
+       new Rect(offx1 + 48 * DrawHelper.Scale, 140 * DrawHelper.Scale + offy1,
         winsImg.width * DrawHelper.Scale, winsImg.height * DrawHelper.Scale), winsImg);
    if (DrawHelper.ScreenWidth > 500)
    {
     // This branch uses the large digit images and fixed pixel offsets. The branch below uses the
     // small digits with scaled offsets.
     GUI.Label(new Rect(offx1 + 220 * DrawHelper.Scale - 30 * DrawHelper.Scale,
-          offy1 + 66 * (1f / 1f) * DrawHelper.Scale, 180 * DrawHelper.Scale, 36), Game.myPts + "");
+          offy1 + 66 * DrawHelper.Scale, 180 * DrawHelper.Scale, 36), Game.myPts + "");
     DrawHelper.drawNumberString(numImg, (int)(offx1 + 40 * DrawHelper.Scale + 30), (int)(offy1 + (205 + 61) * DrawHelper.Scale),
      Game.my1 + "", -2);
     DrawHelper.drawNumberString(numImg, (int)(offx1 + 160 * DrawHelper.Scale + 20), (int)(offy1 + (205 + 61) * DrawHelper.Scale),
@@ -456,7 +456,7 @@ public partial class MainScene : MonoBehaviour
    else
    {
     GUI.Label(new Rect(offx1 + 220 * DrawHelper.Scale - 40 * DrawHelper.Scale,
-        offy1 + 66 * (1f / 1f) * DrawHelper.Scale, 180 * DrawHelper.Scale, 36), Game.myPts + "");
+        offy1 + 66 * DrawHelper.Scale, 180 * DrawHelper.Scale, 36), Game.myPts + "");
     DrawHelper.drawNumberString(numImgsmall1, (int)(offx1 + 50 * DrawHelper.Scale + 20 * DrawHelper.Scale), (int)(offy1 + (205 + 61) * DrawHelper.Scale),
      Game.my1 + "", -2);
     DrawHelper.drawNumberString(numImgsmall1, (int)(offx1 + 170 * DrawHelper.Scale + 20 * DrawHelper.Scale), (int)(offy1 + (205 + 61) * DrawHelper.Scale),
@@ -677,29 +677,30 @@ public partial class MainScene : MonoBehaviour
    // down.
    offy = stageTimes;
    GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale,
-          -offy + 92 * (1f / 1f) * DrawHelper.Scale + 5 * (1f / 1f) * DrawHelper.Scale,
+          -offy + 92 * DrawHelper.Scale + 5 * DrawHelper.Scale,
           mapImg.width * DrawHelper.Scale * 0.95f, mapImg.height * DrawHelper.Scale * 0.95f), mapImg);
    {
     GUI.DrawTexture(new Rect(DrawHelper.ScreenWidth - 240 * DrawHelper.Scale, -offy + 130 * DrawHelper.Scale,
      stageInfoImg.width * DrawHelper.Scale, stageInfoImg.height * DrawHelper.Scale), stageInfoImg);
     GUI.Label(new Rect(DrawHelper.ScreenWidth - 280 * DrawHelper.Scale,
-       -offy + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       -offy + 184 * DrawHelper.Scale + 0 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
        Game.mapname[stageSelect]);
     GUI.Label(new Rect(DrawHelper.ScreenWidth - 270 * DrawHelper.Scale,
-       -offy + 184 * (1f / 1f) * DrawHelper.Scale + 102 * (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       -offy + 184 * DrawHelper.Scale + 102 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
        Game.hStageM[stageSelect] + Texts[171] + "/" +
        (Game.hStageF[stageSelect] + nowHorseId) + Texts[170]);
     GUI.Label(new Rect(DrawHelper.ScreenWidth - 260 * DrawHelper.Scale,
-       -offy + 184 * (1f / 1f) * DrawHelper.Scale + 204 * (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       -offy + 184 * DrawHelper.Scale + 204 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
        Game.hStageD[stageSelect] + Texts[203]);
-    GUI.Label(new Rect(DrawHelper.ScreenWidth - 260 * DrawHelper.Scale, -offy + 184 * (1f / 1f) * DrawHelper.Scale + 306 *
-       (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), Game.hStageG[stageSelect] + Texts[203]);
+    GUI.Label(new Rect(DrawHelper.ScreenWidth - 260 * DrawHelper.Scale,
+       -offy + 184 * DrawHelper.Scale + 306 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       Game.hStageG[stageSelect] + Texts[203]);
    }
    // Stages openStage..14 get a point marker. The earth map holds stages 0..14, so nothing is
    // drawn once openStage reaches 15.
    for (int j2 = Game.openStage; j2 < 15; j2++)
     GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[j2] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
-     -offy + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[j2] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
+     -offy + 30 * DrawHelper.Scale + Game.mapy[j2] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
      pointImg.width * DrawHelper.Scale, pointImg.height * DrawHelper.Scale), pointImg);
    // Drawlight runs only while openStage <= 15.
    if (Game.openStage - 1 > 14)
@@ -708,38 +709,38 @@ public partial class MainScene : MonoBehaviour
    else
     Drawlight((int)mapX, offy);
    GUI.DrawTexture(new Rect(mapX - 48 * DrawHelper.Scale + Game.mapx[stageSelect] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
-     -offy + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[stageSelect] * DrawHelper.Scale * 0.95f - 40 * DrawHelper.Scale,
+     -offy + 30 * DrawHelper.Scale + Game.mapy[stageSelect] * DrawHelper.Scale * 0.95f - 40 * DrawHelper.Scale,
      flagImg.width * DrawHelper.Scale, flagImg.height * DrawHelper.Scale), flagImg);
    // The track line and star position comes from stage 14's map x for 960/1024 px screens and for
    // any width not listed. It is fixed at 718-719 scaled px for 480, 800 and 854 px screens.
    if ((DrawHelper.ScreenWidth == 1024) || (DrawHelper.ScreenWidth == 960))
    {
     GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
-    -offy + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
+    -offy + 184 * DrawHelper.Scale + 0 * DrawHelper.Scale - 18 * DrawHelper.Scale,
     trackline.width * DrawHelper.Scale, trackline.height * DrawHelper.Scale), trackline);
 
     GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
-    -offy + 131 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
+    -offy + 131 * DrawHelper.Scale + 0 * DrawHelper.Scale - 18 * DrawHelper.Scale,
     star2.width * DrawHelper.Scale, star2.height * DrawHelper.Scale), star2);
    }
    else if ((DrawHelper.ScreenWidth == 480) || (DrawHelper.ScreenWidth == 800) || (DrawHelper.ScreenWidth == 854))
    {
-    GUI.DrawTexture(new Rect(719 * (1f / 1f) * DrawHelper.Scale,
-    -offy + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 0 * (1f / 1f) * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(719 * DrawHelper.Scale,
+    -offy + 184 * DrawHelper.Scale + 0 * DrawHelper.Scale - 0 * DrawHelper.Scale,
     trackline.width * DrawHelper.Scale, trackline.height * DrawHelper.Scale), trackline);
 
-    GUI.DrawTexture(new Rect(718 * (1f / 1f) * DrawHelper.Scale,
-    -offy + 131 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 0 * (1f / 1f) * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(718 * DrawHelper.Scale,
+    -offy + 131 * DrawHelper.Scale + 0 * DrawHelper.Scale - 0 * DrawHelper.Scale,
     star2.width * DrawHelper.Scale, star2.height * DrawHelper.Scale), star2);
    }
    else
    {
     GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
-    -offy + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
+    -offy + 184 * DrawHelper.Scale + 0 * DrawHelper.Scale - 18 * DrawHelper.Scale,
     trackline.width * DrawHelper.Scale, trackline.height * DrawHelper.Scale), trackline);
 
     GUI.DrawTexture(new Rect(mapX - 55 * DrawHelper.Scale + Game.mapx[14] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale + 20 * DrawHelper.Scale,
-    -offy + 131 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale - 18 * (1f / 1f) * DrawHelper.Scale,
+    -offy + 131 * DrawHelper.Scale + 0 * DrawHelper.Scale - 18 * DrawHelper.Scale,
     star2.width * DrawHelper.Scale, star2.height * DrawHelper.Scale), star2);
    }
 
@@ -1001,24 +1002,25 @@ public partial class MainScene : MonoBehaviour
    }
    offy1 = stageTimes;
    GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale,
-          -offy1 + 92 * (1f / 1f) * DrawHelper.Scale + 5 * (1f / 1f) * DrawHelper.Scale,
+          -offy1 + 92 * DrawHelper.Scale + 5 * DrawHelper.Scale,
           PdlImage.width * DrawHelper.Scale * 0.95f, PdlImage.height * DrawHelper.Scale * 0.95f), PdlImage);
 
    {
     GUI.DrawTexture(new Rect(DrawHelper.ScreenWidth - 240 * DrawHelper.Scale, -offy1 + 130 * DrawHelper.Scale,
      stageInfoImg.width * DrawHelper.Scale, stageInfoImg.height * DrawHelper.Scale), stageInfoImg);
     GUI.Label(new Rect(DrawHelper.ScreenWidth - 280 * DrawHelper.Scale,
-       -offy1 + 184 * (1f / 1f) * DrawHelper.Scale + 0 * (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       -offy1 + 184 * DrawHelper.Scale + 0 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
        Game.mapname[stageSelect]);
     GUI.Label(new Rect(DrawHelper.ScreenWidth - 270 * DrawHelper.Scale,
-       -offy1 + 184 * (1f / 1f) * DrawHelper.Scale + 102 * (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       -offy1 + 184 * DrawHelper.Scale + 102 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
        Game.hStageM[stageSelect] + Texts[171] + "/" +
        (Game.hStageF[stageSelect] + nowHorseId) + Texts[170]);
     GUI.Label(new Rect(DrawHelper.ScreenWidth - 260 * DrawHelper.Scale,
-       -offy1 + 184 * (1f / 1f) * DrawHelper.Scale + 204 * (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       -offy1 + 184 * DrawHelper.Scale + 204 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
        Game.hStageD[stageSelect] + Texts[203]);
-    GUI.Label(new Rect(DrawHelper.ScreenWidth - 260 * DrawHelper.Scale, -offy1 + 184 * (1f / 1f) * DrawHelper.Scale + 306 *
-       (1f / 1f) * DrawHelper.Scale, 300 * DrawHelper.Scale, 36), Game.hStageG[stageSelect] + Texts[203]);
+    GUI.Label(new Rect(DrawHelper.ScreenWidth - 260 * DrawHelper.Scale,
+       -offy1 + 184 * DrawHelper.Scale + 306 * DrawHelper.Scale, 300 * DrawHelper.Scale, 36),
+       Game.hStageG[stageSelect] + Texts[203]);
    }
 
    // The pdl map holds stage indices 15 up to H_STAGE_MAX. Once all earth stages are open
@@ -1035,7 +1037,7 @@ public partial class MainScene : MonoBehaviour
    for (int i = firstPoint; i < Game.H_STAGE_MAX; i++)
    {
     GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale + Game.mapx[i] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
-    -offy1 + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[i] * DrawHelper.Scale * 0.95f, pointImg.width * DrawHelper.Scale,
+    -offy1 + 30 * DrawHelper.Scale + Game.mapy[i] * DrawHelper.Scale * 0.95f, pointImg.width * DrawHelper.Scale,
     pointImg.height * DrawHelper.Scale), pointImg);
    }
 
@@ -1049,14 +1051,14 @@ public partial class MainScene : MonoBehaviour
     Drawlight1((int)pdlMapX, offy1, 17);
    }
    GUI.DrawTexture(new Rect(pdlMapX - 48 * DrawHelper.Scale + Game.mapx[stageSelect] * DrawHelper.Scale * 0.95f - 3 * DrawHelper.Scale,
-    -offy1 + 30 * (1f / 1f) * DrawHelper.Scale + Game.mapy[stageSelect] * DrawHelper.Scale * 0.95f - 40 * DrawHelper.Scale,
+    -offy1 + 30 * DrawHelper.Scale + Game.mapy[stageSelect] * DrawHelper.Scale * 0.95f - 40 * DrawHelper.Scale,
     flagImg.width * DrawHelper.Scale, flagImg.height * DrawHelper.Scale), flagImg);
    if ((DrawHelper.ScreenWidth == 1024) || (DrawHelper.ScreenWidth == 960))
     GUI.DrawTexture(new Rect(pdlMapX - 55 * DrawHelper.Scale + 30 * DrawHelper.Scale,
     -offy1 + 154 * DrawHelper.Scale + 306 * DrawHelper.Scale,
     star1.width * DrawHelper.Scale, star1.height * DrawHelper.Scale), star1);
    else if ((DrawHelper.ScreenWidth == 480) || (DrawHelper.ScreenWidth == 800) || (DrawHelper.ScreenWidth == 854))
-    GUI.DrawTexture(new Rect(80 * (1f / 1f) * DrawHelper.Scale,
+    GUI.DrawTexture(new Rect(80 * DrawHelper.Scale,
     -offy1 + 154 * DrawHelper.Scale + 306 * DrawHelper.Scale,
     star1.width * DrawHelper.Scale, star1.height * DrawHelper.Scale), star1);
    else
@@ -1437,7 +1439,7 @@ public partial class MainScene : MonoBehaviour
        giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - giftpic.width * DrawHelper.Scale) / 2);
        offx1 = (DrawHelper.ScreenHeight - giftpic.height * DrawHelper.Scale) / 2;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            giftpic.width * DrawHelper.Scale,
            giftpic.height * DrawHelper.Scale), DoWindow, giftpic);
       }
@@ -1446,7 +1448,7 @@ public partial class MainScene : MonoBehaviour
        giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - giftpic.width * DrawHelper.Scale) / 2);
        offx1 = (DrawHelper.ScreenHeight - giftpic.height * DrawHelper.Scale) / 2;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            giftpic.width * DrawHelper.Scale,
            giftpic.height * DrawHelper.Scale), DoWindow, giftpic);
       }
@@ -1457,7 +1459,7 @@ public partial class MainScene : MonoBehaviour
        spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - spanishhorse.width * DrawHelper.Scale) / 2);
        offx1 = (DrawHelper.ScreenHeight - spanishhorse.height * DrawHelper.Scale) / 2;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            spanishhorse.width * DrawHelper.Scale * 0.8f,
            spanishhorse.height * DrawHelper.Scale * 0.8f), DoWindow, spanishhorse);
       }
@@ -1466,7 +1468,7 @@ public partial class MainScene : MonoBehaviour
        spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - spanishhorse.width * DrawHelper.Scale) / 2 + 80 * DrawHelper.Scale);
        offx1 = (DrawHelper.ScreenHeight - spanishhorse.height * DrawHelper.Scale) / 2;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            spanishhorse.width * DrawHelper.Scale * 0.8f,
            spanishhorse.height * DrawHelper.Scale * 0.8f), DoWindow, spanishhorse);
       }
@@ -1477,7 +1479,7 @@ public partial class MainScene : MonoBehaviour
        germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - germanhorse.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - germanhorse.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            germanhorse.width * DrawHelper.Scale * 0.8f,
            germanhorse.height * DrawHelper.Scale * 0.8f), DoWindow, germanhorse);
       }
@@ -1486,7 +1488,7 @@ public partial class MainScene : MonoBehaviour
        germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - germanhorse.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - germanhorse.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            germanhorse.width * DrawHelper.Scale * 0.8f,
            germanhorse.height * DrawHelper.Scale * 0.8f), DoWindow, germanhorse);
       }
@@ -1497,7 +1499,7 @@ public partial class MainScene : MonoBehaviour
        zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - zombiehorse.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - zombiehorse.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            zombiehorse.width * DrawHelper.Scale * 0.8f,
            zombiehorse.height * DrawHelper.Scale * 0.8f), DoWindow, zombiehorse);
       }
@@ -1506,7 +1508,7 @@ public partial class MainScene : MonoBehaviour
        zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - zombiehorse.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - zombiehorse.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            zombiehorse.width * DrawHelper.Scale * 0.8f,
            zombiehorse.height * DrawHelper.Scale * 0.8f), DoWindow, zombiehorse);
       }
@@ -1517,7 +1519,7 @@ public partial class MainScene : MonoBehaviour
        liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - liger.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - liger.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            liger.width * DrawHelper.Scale * 0.8f,
            liger.height * DrawHelper.Scale * 0.8f), DoWindow, liger);
       }
@@ -1526,7 +1528,7 @@ public partial class MainScene : MonoBehaviour
        liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - liger.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - liger.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            liger.width * DrawHelper.Scale * 0.8f,
            liger.height * DrawHelper.Scale * 0.8f), DoWindow, liger);
       }
@@ -1537,7 +1539,7 @@ public partial class MainScene : MonoBehaviour
        eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - eyeworm.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - eyeworm.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            eyeworm.width * DrawHelper.Scale * 0.8f,
            eyeworm.height * DrawHelper.Scale * 0.8f), DoWindow, eyeworm);
       }
@@ -1546,7 +1548,7 @@ public partial class MainScene : MonoBehaviour
        eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - eyeworm.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - eyeworm.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            eyeworm.width * DrawHelper.Scale * 0.8f,
            eyeworm.height * DrawHelper.Scale * 0.8f), DoWindow, eyeworm);
       }
@@ -1556,7 +1558,7 @@ public partial class MainScene : MonoBehaviour
        horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - horse7.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - horse7.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            horse7.width * DrawHelper.Scale * 0.8f,
            horse7.height * DrawHelper.Scale * 0.8f), DoWindow, horse7);
       }
@@ -1565,7 +1567,7 @@ public partial class MainScene : MonoBehaviour
        horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - horse7.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - horse7.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            horse7.width * DrawHelper.Scale * 0.8f,
            horse7.height * DrawHelper.Scale * 0.8f), DoWindow, horse7);
       }
@@ -1576,7 +1578,7 @@ public partial class MainScene : MonoBehaviour
        horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - horse8.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - horse8.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            horse8.width * DrawHelper.Scale * 0.8f,
            horse8.height * DrawHelper.Scale * 0.8f), DoWindow, horse8);
       }
@@ -1585,14 +1587,14 @@ public partial class MainScene : MonoBehaviour
        horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
        offx = (int)((DrawHelper.ScreenWidth - horse8.width * DrawHelper.Scale * 0.8f) / 2);
        offx1 = (DrawHelper.ScreenHeight - horse8.height * DrawHelper.Scale * 0.8f) / 2 - 60 * DrawHelper.Scale;
-       GUI.Window(0, new Rect((float)offx, offx1,
+       GUI.Window(0, new Rect(offx, offx1,
            horse8.width * DrawHelper.Scale * 0.8f,
            horse8.height * DrawHelper.Scale * 0.8f), DoWindow, horse8);
       }
     }
     else
     {
-     GUI.Window(0, new Rect((float)offx, offx1, windowWidth,
+     GUI.Window(0, new Rect(offx, offx1, windowWidth,
       windowHeight), DoWindow,
       infostr);
     }
