@@ -147,9 +147,8 @@ public partial class Game : MonoBehaviour {
 				// end. The move repeats on every frame in that window with the same target.
 				var k=UnityBuiltins.parseInt(z1 - one_road_length +50)-one_road_length;
 			if(k>=0 && k<25){
-				var roz1=one_road_length * (1+nowd);
 				Vector3 roadPos = road1.position;
-				roadPos.z = roz1;
+				roadPos.z = one_road_length * (1+nowd);
 				road1.position = roadPos;
 			}
 			
@@ -162,10 +161,8 @@ public partial class Game : MonoBehaviour {
 			
 			if(z>=0 && z<25){
 			
-				var roz=one_road_length * (1+ nowd);
-				
 				Vector3 roadPos = road2.position;
-				roadPos.z = roz;
+				roadPos.z = one_road_length * (1+ nowd);
 				road2.position = roadPos;
 				
 			}
@@ -531,18 +528,16 @@ public partial class Game : MonoBehaviour {
 		{
 			GUI.skin = hosre_skin3;
 			hosre_skin2.window.fontSize = 16;
-			var x1 = 16;
 			var p1 = hosre_skin2.window.contentOffset;
-			p1.y = x1;
+			p1.y = 16;
 			
 			hosre_skin2.window.contentOffset = p1;
 		}else
 		{
 			GUI.skin = hosre_skin2;
 			hosre_skin3.window.fontSize = 32;
-			var x4 = 32;
 			var p = hosre_skin3.window.contentOffset;
-			p.y = x4;
+			p.y = 32;
 			hosre_skin3.window.contentOffset = p;
 		}
 		

@@ -36,9 +36,9 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 			// Widths above 960 are treated as the tablet layout here and in every analytics label
 			// below ("in ipad" vs "in iphone").
 			if (DrawHelper.ScreenWidth > 960) {
-				buttonX = ((int)((((UnityEngine.Texture)giftpic).width * DrawHelper.Scale) - (((UnityEngine.Texture)buyconsume).width * DrawHelper.Scale)));
-				buttonY = ((int)((((UnityEngine.Texture)giftpic).height * DrawHelper.Scale) - (((UnityEngine.Texture)buyconsume).height * DrawHelper.Scale)));
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (((UnityEngine.Texture)buyconsume).width * DrawHelper.Scale), (((UnityEngine.Texture)buyconsume).height * DrawHelper.Scale)), (UnityEngine.Texture)buyconsume)) {
+				buttonX = ((int)((giftpic.width * DrawHelper.Scale) - (buyconsume.width * DrawHelper.Scale)));
+				buttonY = ((int)((giftpic.height * DrawHelper.Scale) - (buyconsume.height * DrawHelper.Scale)));
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (buyconsume.width * DrawHelper.Scale), (buyconsume.height * DrawHelper.Scale)), buyconsume)) {
 					buttonAudio();
 					sendSMS("com.tordavia.horse.giftpackage");
 					buytimes = true;
@@ -49,14 +49,14 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 					UnityEngine.Resources.UnloadUnusedAssets();
 				}
 			} else {
-				buttonX = ((int)((((UnityEngine.Texture)giftpic).width * DrawHelper.Scale) - (((UnityEngine.Texture)buyconsume).width * DrawHelper.Scale)));
-				buttonY = ((int)((((UnityEngine.Texture)giftpic).height * DrawHelper.Scale) - (((UnityEngine.Texture)buyconsume).height * DrawHelper.Scale)));
+				buttonX = ((int)((giftpic.width * DrawHelper.Scale) - (buyconsume.width * DrawHelper.Scale)));
+				buttonY = ((int)((giftpic.height * DrawHelper.Scale) - (buyconsume.height * DrawHelper.Scale)));
 				// The 480-pixel-wide layout gets a hand-tuned nudge: 15 px left and 10 px down.
 				if (DrawHelper.ScreenWidth == 480) {
 					buttonX -= 15;
 					buttonY += 10;
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (((UnityEngine.Texture)buyconsume).width * DrawHelper.Scale), (((UnityEngine.Texture)buyconsume).height * DrawHelper.Scale)), (UnityEngine.Texture)buyconsume)) {
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (buyconsume.width * DrawHelper.Scale), (buyconsume.height * DrawHelper.Scale)), buyconsume)) {
 					buttonAudio();
 					sendSMS("com.tordavia.horse.giftpackage");
 					buytimes = true;
@@ -107,10 +107,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				if (Game.myMoney >= (nowHorseId + 1) * 1000) {
 					float amount;
 					amount = 0;
-					bool ifbuy;
-					// ifbuy gates the charge, so money is taken only when a stat was actually
+					bool raised;
+					// raised gates the charge, so money is taken only when a stat was actually
 					// raised.
-					ifbuy = false;
+					raised = false;
 					if (windowId == 0 && Game.mySpeedPower[nowHorseId] < Game.mySpeedPower_max[nowHorseId]) {
 						// Each purchase adds a tenth of the span between default and max. With def
 						// 30 and max 50, each step is 2.0, so ten purchases from default reach
@@ -123,7 +123,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 						if (Game.mySpeedPower_max[nowHorseId] - Game.mySpeedPower[nowHorseId] < 0) {
 							Game.mySpeedPower[nowHorseId] = Game.mySpeedPower_max[nowHorseId];
 						}
-						ifbuy = true;
+						raised = true;
 					}
 					if (windowId == 1 && Game.mySpeed[nowHorseId] < Game.mySpeed_max[nowHorseId]) {
 						amount = (Game.mySpeed_max[nowHorseId] - Game.mySpeed_def[nowHorseId]) / 10f;
@@ -131,7 +131,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 						if (Game.mySpeed_max[nowHorseId] - Game.mySpeed[nowHorseId] < 0) {
 							Game.mySpeed[nowHorseId] = Game.mySpeed_max[nowHorseId];
 						}
-						ifbuy = true;
+						raised = true;
 					}
 					if (windowId == 2 && Game.myRecovery[nowHorseId] < Game.myRecovery_max[nowHorseId]) {
 						amount = (Game.myRecovery_max[nowHorseId] - Game.myRecovery_def[nowHorseId]) / 10f;
@@ -139,7 +139,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 						if (Game.myRecovery_max[nowHorseId] - Game.myRecovery[nowHorseId] < 0) {
 							Game.myRecovery[nowHorseId] = Game.myRecovery_max[nowHorseId];
 						}
-						ifbuy = true;
+						raised = true;
 					}
 					if (windowId == 3 && Game.myStamina[nowHorseId] > Game.myStamina_max[nowHorseId]) {
 						amount = (Game.myStamina_max[nowHorseId] - Game.myStamina_def[nowHorseId]) / 10f;
@@ -147,9 +147,9 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 						if (Game.myStamina_max[nowHorseId] - Game.myStamina[nowHorseId] > 0) {
 							Game.myStamina[nowHorseId] = Game.myStamina_max[nowHorseId];
 						}
-						ifbuy = true;
+						raised = true;
 					}
-					if (ifbuy == true) {
+					if (raised == true) {
 						// Money is deducted and the game saved only after the stat change, so a
 						// save always holds both or neither.
 						Game.myMoney -= (nowHorseId + 1) * 1000;
@@ -441,13 +441,11 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		}
 		// Nudge for the 480-wide layout, used by the close buttons of the horse info windows. Each
 		// window also sets it again before use.
-		int _xoffset;
-		_xoffset = 0;
-		int _yoffset;
-		_yoffset = 0;
+		int nudgeX = 0;
+		int nudgeY = 0;
 		if (DrawHelper.ScreenWidth == 480) {
-			_xoffset = -10;
-			_yoffset = 20;
+			nudgeX = -10;
+			nudgeY = 20;
 		}
 		// Horse info windows (7, 8, 15, 20, 21, 26, 27) share one pattern: choose a skin by width,
 		// then draw a close button near the top-right of the horse picture.
@@ -456,25 +454,19 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 			// rewritten on every GUI pass. That is 16 for widths under 500 and 32 otherwise.
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
 				// contentOffset is a struct property. It has to be copied out, changed and
 				// assigned back, because changing it in place would not reach the style.
-				offset.y = offsetY;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
@@ -482,7 +474,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				// right edge. Its y is the picture's top on a vertically centred layout, raised by
 				// 130*Scale on tablets and 90*Scale otherwise. At scale 1, a 700-wide picture
 				// gives x = 560 - 90 = 470.
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)spanishhorse).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)spanishhorse).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((spanishhorse.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((spanishhorse.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					// Releasing the picture reference on close lets UnloadUnusedAssets free it.
@@ -491,7 +483,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 					UnityEngine.Resources.UnloadUnusedAssets();
 				}
 			} else {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)spanishhorse).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)spanishhorse).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((spanishhorse.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((spanishhorse.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					spanishhorse = null;
@@ -502,27 +494,21 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 8) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)germanhorse).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)germanhorse).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((germanhorse.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((germanhorse.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					germanhorse = null;
@@ -530,10 +516,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				}
 			} else {
 				if (DrawHelper.ScreenWidth == 480) {
-					_xoffset = -10;
-					_yoffset = 20;
+					nudgeX = -10;
+					nudgeY = 20;
 				}
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)germanhorse).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)germanhorse).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((germanhorse.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((germanhorse.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					germanhorse = null;
@@ -544,27 +530,21 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 15) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)zombiehorse).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)zombiehorse).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((zombiehorse.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((zombiehorse.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					zombiehorse = null;
@@ -572,10 +552,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				}
 			} else {
 				if (DrawHelper.ScreenWidth == 480) {
-					_xoffset = -10;
-					_yoffset = 20;
+					nudgeX = -10;
+					nudgeY = 20;
 				}
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)zombiehorse).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)zombiehorse).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((zombiehorse.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((zombiehorse.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					zombiehorse = null;
@@ -586,27 +566,21 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 20) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)liger).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)liger).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((liger.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((liger.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					liger = null;
@@ -614,10 +588,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				}
 			} else {
 				if (DrawHelper.ScreenWidth == 480) {
-					_xoffset = -10;
-					_yoffset = 20;
+					nudgeX = -10;
+					nudgeY = 20;
 				}
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)liger).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)liger).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((liger.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((liger.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					liger = null;
@@ -628,27 +602,21 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 21) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)eyeworm).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)eyeworm).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((eyeworm.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((eyeworm.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					eyeworm = null;
@@ -656,10 +624,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				}
 			} else {
 				if (DrawHelper.ScreenWidth == 480) {
-					_xoffset = -10;
-					_yoffset = 20;
+					nudgeX = -10;
+					nudgeY = 20;
 				}
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)eyeworm).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)eyeworm).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((eyeworm.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((eyeworm.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					eyeworm = null;
@@ -716,27 +684,21 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 26) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)horse7).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)horse7).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((horse7.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((horse7.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					horse7 = null;
@@ -744,10 +706,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				}
 			} else {
 				if (DrawHelper.ScreenWidth == 480) {
-					_xoffset = -10;
-					_yoffset = 20;
+					nudgeX = -10;
+					nudgeY = 20;
 				}
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)horse7).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)horse7).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((horse7.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((horse7.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					horse7 = null;
@@ -758,27 +720,21 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 27) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
 			if (DrawHelper.ScreenWidth > 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((((UnityEngine.Texture)horse8).width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)horse8).height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((horse8.width * DrawHelper.Scale) * 0.8f) - (90 * DrawHelper.Scale), ((DrawHelper.ScreenHeight - ((horse8.height * DrawHelper.Scale) * 0.8f)) / 2) - (130 * DrawHelper.Scale), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					horse8 = null;
@@ -786,10 +742,10 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 				}
 			} else {
 				if (DrawHelper.ScreenWidth == 480) {
-					_xoffset = -10;
-					_yoffset = 20;
+					nudgeX = -10;
+					nudgeY = 20;
 				}
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((_xoffset + ((((UnityEngine.Texture)horse8).width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((_yoffset + ((DrawHelper.ScreenHeight - ((((UnityEngine.Texture)horse8).height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(((nudgeX + ((horse8.width * DrawHelper.Scale) * 0.8f)) - (90 * DrawHelper.Scale)), ((nudgeY + ((DrawHelper.ScreenHeight - ((horse8.height * DrawHelper.Scale) * 0.8f)) / 2)) - (90 * DrawHelper.Scale)), (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					horse8 = null;
@@ -802,26 +758,20 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		if (windowId == 25) {
 			if (DrawHelper.ScreenWidth < 500) {
 				UnityEngine.GUI.skin = hosre_skin3;
-				(hosre_skin2).button.fontSize = 16;
-				(hosre_skin2).window.fontSize = 16;
-				int offsetY;
-				offsetY = 16;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin2.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin2.button.fontSize = 16;
+				hosre_skin2.window.fontSize = 16;
+				UnityEngine.Vector2 offset = hosre_skin2.window.contentOffset;
+				offset.y = 16;
 				hosre_skin2.window.contentOffset = offset;
 			} else {
 				UnityEngine.GUI.skin = hosre_skin2;
-				(hosre_skin3).button.fontSize = 32;
-				(hosre_skin3).window.fontSize = 32;
-				int offsetY;
-				offsetY = 32;
-				UnityEngine.Vector2 offset;
-				offset = hosre_skin3.window.contentOffset;
-				offset.y = offsetY;
+				hosre_skin3.button.fontSize = 32;
+				hosre_skin3.window.fontSize = 32;
+				UnityEngine.Vector2 offset = hosre_skin3.window.contentOffset;
+				offset.y = 32;
 				hosre_skin3.window.contentOffset = offset;
 			}
-			buttonX = ((int)((((UnityEngine.Texture)giftpic).width * DrawHelper.Scale) - (((UnityEngine.Texture)close).width * DrawHelper.Scale)));
+			buttonX = ((int)((giftpic.width * DrawHelper.Scale) - (close.width * DrawHelper.Scale)));
 			buttonY = 0;
 			if (DrawHelper.ScreenWidth == 480) {
 				buttonX -= 10;
@@ -830,14 +780,14 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 			// Both branches draw the same button. The width split is kept only in parallel with
 			// the other windows.
 			if (DrawHelper.ScreenWidth <= 960) {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					giftpic = null;
 					UnityEngine.Resources.UnloadUnusedAssets();
 				}
 			} else {
-				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (((UnityEngine.Texture)close).width * DrawHelper.Scale), (((UnityEngine.Texture)close).height * DrawHelper.Scale)), (UnityEngine.Texture)close)) {
+				if (full == false && UnityEngine.GUI.Button(new UnityEngine.Rect(buttonX, buttonY, (close.width * DrawHelper.Scale), (close.height * DrawHelper.Scale)), close)) {
 					buttonAudio();
 					showWindow = false;
 					giftpic = null;
