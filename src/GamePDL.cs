@@ -98,7 +98,7 @@ public class GamePDL
 		{
 			// Only the first 30 pickups get their own 20-unit slot. Every later one reuses the
 			// last ztmp, so it lands in the same band of 30 to 40 units past slot 29.
-			if ((j < slots))
+			if (j < slots)
 			{
 				// Example: for a horse at z=0 and j=2, ztmp is 60, so the pickup spawns between
 				// z=90 and z=100.
@@ -206,7 +206,7 @@ public class GamePDL
 		// road piece is moved to the start of the next segment. The same happens for road1 in the
 		// second half. Example: with one_road_length=180 and remz between 130 and 132, road2 moves
 		// to 180*(nowd+1).
-		if ((remz <= one_road_length))
+		if (remz <= one_road_length)
 		{
 			xtmp = (int) (remz + 50) - one_road_length;
 			if ((xtmp >= 0) && (xtmp < 2))
@@ -268,7 +268,7 @@ public class GamePDL
 	/// </summary>
 	public virtual void dropSpeed()
 	{
-		if ((GamePDL.droptime > 0))
+		if (GamePDL.droptime > 0)
 		{
 			GamePDL.droptime--;
 			GamePDL.gameSpeed = 1;
@@ -281,7 +281,7 @@ public class GamePDL
 
 	public virtual void dizzychange()
 	{
-		if ((GamePDL.dizzytime > 0))
+		if (GamePDL.dizzytime > 0)
 		{
 			GamePDL.dizzytime--;
 			this.dizzy = true;
@@ -304,7 +304,7 @@ public class GamePDL
 	public virtual void touchReleased(int dx, int dy)
 	{
 		GamePDL.rushFid = 0;
-		if ((dx < 300))
+		if (dx < 300)
 		{
 			GamePDL.ctrlState = 2;
 			this.touchDDown = false;
@@ -319,7 +319,7 @@ public class GamePDL
 
 	public virtual void touchMoved(int dx, int dy)
 	{
-		if ((dx < 250))
+		if (dx < 250)
 		{
 			this.isCtrlMode = true;
 			// The vertical position inside a 188*Scale-tall control strip, which sits 20*Scale
@@ -329,11 +329,11 @@ public class GamePDL
 			float step = 188 * DrawHelper.Scale / 5;
 			int f = UnityScript.Lang.UnityBuiltins.parseInt(h / step);
 			GamePDL.ctrlState = f;
-			if ((GamePDL.ctrlState < 0))
+			if (GamePDL.ctrlState < 0)
 			{
 				GamePDL.ctrlState = 0;
 			}
-			if ((GamePDL.ctrlState > 4))
+			if (GamePDL.ctrlState > 4)
 			{
 				GamePDL.ctrlState = 4;
 			}
@@ -341,11 +341,11 @@ public class GamePDL
 			GamePDL.touchUDown = false;
 			// These tests use the unclamped f. They give the same direction as the clamped
 			// ctrlState because the comparison is with 2.
-			if ((f < 2))
+			if (f < 2)
 			{
 				this.touchDDown = true;
 			}
-			if ((f > 2))
+			if (f > 2)
 			{
 				GamePDL.touchUDown = true;
 			}
@@ -354,7 +354,7 @@ public class GamePDL
 
 	public virtual void myHorseAI()
 	{
-		if ((this.gOver))
+		if (this.gOver)
 		{
 			GamePDL.rushFid = 0;
 			GamePDL.ctrlState = 2;
@@ -362,7 +362,7 @@ public class GamePDL
 		}
 		// While dizzy, Up and Down are swapped relative to the normal branch below. This is the
 		// control inversion the mushroom causes.
-		if ((this.dizzy))
+		if (this.dizzy)
 		{
 			if (Input.GetKeyDown(KeyCode.Space))
 			{
@@ -426,11 +426,11 @@ public class GamePDL
 				GamePDL.ctrlState = 2;
 			}
 		}
-		if ((GamePDL.touchUDown))
+		if (GamePDL.touchUDown)
 		{
 			// Lateral movement stops at x=6 on one side and x=-6.4 on the other, and happens only
 			// while the horse is still running.
-			if (!((horse1.position.x >= 6)) && GamePDL.hRunning[0] == 1)
+			if (!(horse1.position.x >= 6) && GamePDL.hRunning[0] == 1)
 			{
 				Vector3 v = horse1.position;
                 v.x += 0.05f * gameSpeed;
@@ -439,7 +439,7 @@ public class GamePDL
 		}
 		if (this.touchDDown)
 		{
-			if (!((horse1.position.x <= -6.4f)) && GamePDL.hRunning[0] == 1)
+			if (!(horse1.position.x <= -6.4f) && GamePDL.hRunning[0] == 1)
 			{
 				Vector3 v = horse1.position;
                 v.x -= 0.05f * gameSpeed;

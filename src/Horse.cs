@@ -30,7 +30,7 @@ public class Horse
     /// </summary>
     public static void  dizzychange()
 	{
-		if ((Game.dizzytime > 0))
+		if (Game.dizzytime > 0)
 		{
 			Game.dizzytime--;
 			Game.dizzy = true;
@@ -47,7 +47,7 @@ public class Horse
 	/// </summary>
 	public virtual void  dropSpeed()
 	{
-		if ((Horse.drtime > 0))
+		if (Horse.drtime > 0)
 		{
 			Horse.drtime--;
 			Game.hSpeed[Horse.trappedHorse] = savedSpeed - .1f;
@@ -73,7 +73,7 @@ public class Horse
 		}
 		if (state == Game.STATE_RACE)
 		{
-			if ((!Game.gStart || !Game.hInited || !Game.gInited || Game.isPause))
+			if (!Game.gStart || !Game.hInited || !Game.gInited || Game.isPause)
 			{
 				return;
 			}
@@ -88,10 +88,10 @@ public class Horse
 				myAudio.Play();
 				myAudio.playOnAwake = true;
 			}
-			if ((k == 0))
+			if (k == 0)
 			{
 				ParticleEmitter horseEmit = (ParticleEmitter) Game.hHorse[k].GetComponentInChildren(typeof(ParticleEmitter));
-				if ((Game.hSpeedAdd[k] <= 0))
+				if (Game.hSpeedAdd[k] <= 0)
 				{
 					horseEmit.emit = false;
 				}
@@ -125,7 +125,7 @@ public class Horse
 						// 3, with integer division. Points are stage times 3, 2 and 1. Example: a
 						// stage-2 prize of 900 gives 900, 450 or 300, and 6, 4 or 2 points. Tame
 						// points are capped at that horse's maximum.
-						if ((Game.hMySort == 1))
+						if (Game.hMySort == 1)
 						{
 							Game.getMoney = Game.hStageG[Game.hStage - 1];
 							Game.getPts = Game.hStage * 3;
@@ -133,13 +133,13 @@ public class Horse
 							Game.my1++;
 							Game.myPts += Game.getPts;
 							Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
-							if ((Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId]))
+							if (Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId])
 							{
 								Game.horsetame[MainScene.nowHorseId] = Game.horsetame_max[MainScene.nowHorseId];
 							}
 							Game.horsewinprice[MainScene.nowHorseId] = Game.horsewinprice[MainScene.nowHorseId] + Game.getMoney;
 						}
-						else if ((Game.hMySort == 2))
+						else if (Game.hMySort == 2)
 						{
 							Game.getMoney = (Game.hStageG[Game.hStage - 1]) / 2;
 							Game.getPts = Game.hStage * 2;
@@ -147,13 +147,13 @@ public class Horse
 							Game.my2++;
 							Game.myPts += Game.getPts;
 							Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
-							if ((Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId]))
+							if (Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId])
 							{
 								Game.horsetame[MainScene.nowHorseId] = Game.horsetame_max[MainScene.nowHorseId];
 							}
 							Game.horsewinprice[MainScene.nowHorseId] = Game.horsewinprice[MainScene.nowHorseId] + Game.getMoney;
 						}
-						else if ((Game.hMySort == 3))
+						else if (Game.hMySort == 3)
 						{
 							Game.getMoney = (Game.hStageG[Game.hStage - 1]) / 3;
 							Game.getPts = Game.hStage;
@@ -161,7 +161,7 @@ public class Horse
 							Game.my3++;
 							Game.myPts += Game.getPts;
 							Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
-							if ((Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId]))
+							if (Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId])
 							{
 								Game.horsetame[MainScene.nowHorseId] = Game.horsetame_max[MainScene.nowHorseId];
 							}
@@ -191,11 +191,11 @@ public class Horse
 						// At starslevel 1 that also needs openStage to be at least 16.
 						if (Game.hMySort <= 3 && Game.gOver && Game.hStage == Game.openStage && Game.openStage < Game.H_STAGE_MAX)
 						{
-							if ((Game.starslevel == 0))
+							if (Game.starslevel == 0)
 							{
 								Game.openStage++;
 							}
-							else if ((Game.starslevel == 1 && Game.openStage - 1 > 14))
+							else if (Game.starslevel == 1 && Game.openStage - 1 > 14)
 							{
 								Game.openStage++;
 							}
@@ -211,7 +211,7 @@ public class Horse
 			// collected item is moved to z=-100 so it cannot trigger again.
 			distZ = Mathf.Abs(gameObject.transform.position.z - strBox.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - strBox.position.x);
-			if (!((distZ > 2)) && !((distX > 2)))
+			if (!(distZ > 2) && !(distX > 2))
 			{
 				Vector3 v0 = strBox.position;
                 v0.z = -100;
@@ -220,7 +220,7 @@ public class Horse
 			}
 			distZ = Mathf.Abs(gameObject.transform.position.z - speedBox.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - speedBox.position.x);
-			if (!((distZ > 2)) && !((distX > 2)))
+			if (!(distZ > 2) && !(distX > 2))
 			{
 				Vector3 v0 = speedBox.position;
                 v0.z = -100;
@@ -229,7 +229,7 @@ public class Horse
 			}
 			distZ = Mathf.Abs(gameObject.transform.position.z - trapBox.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - trapBox.position.x);
-			if (!((distZ > 2)) && !((distX > 2)))
+			if (!(distZ > 2) && !(distX > 2))
 			{
 				Vector3 v0 = trapBox.position;
                 v0.z = -100;
@@ -246,7 +246,7 @@ public class Horse
 			}
 			distZ = Mathf.Abs(gameObject.transform.position.z - mushroom.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - mushroom.position.x);
-			if (!((distZ > 1)) && !((distX > 2)))
+			if (!(distZ > 1) && !(distX > 2))
 			{
 				Vector3 v0 = mushroom.position;
                 v0.z = -100;
@@ -255,7 +255,7 @@ public class Horse
 			}
 			distZ = Mathf.Abs(gameObject.transform.position.z - moneyBox.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - moneyBox.position.x);
-			if (!((distZ > 2)) && !((distX > 2)))
+			if (!(distZ > 2) && !(distX > 2))
 			{
 				Vector3 v0 = moneyBox.position;
                 v0.z = -100;
@@ -267,7 +267,7 @@ public class Horse
 			}
 			distZ = Mathf.Abs(gameObject.transform.position.z - foodBox.position.z);
 			distX = Mathf.Abs(gameObject.transform.position.x - foodBox.position.x);
-			if (!((distZ > 2)) && !((distX > 2)))
+			if (!(distZ > 2) && !(distX > 2))
 			{
 				Vector3 v0 = foodBox.position;
                 v0.z = -100;

@@ -36,7 +36,7 @@ public class MainCamvas
     public static void showPanel(int index, bool flag)
 	{
 		Debug.Log("showPanel");
-		if ((flag))
+		if (flag)
 		{
 			horseID = index;
 		}
@@ -65,7 +65,7 @@ public class MainCamvas
 		this.panelComponents.Push(components);
 		this.gcount = components.Length;
 		Debug.Log(("-----" + this.gcount + "-----" + flag));
-		if ((this.gcount <= 0))
+		if (this.gcount <= 0)
 		{
 			return;
 		}

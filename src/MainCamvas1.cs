@@ -25,9 +25,9 @@ public class MainCamvas1
 		}
 		// Which panels stay visible depends on the horse chosen in MainCamvas. For ID 3, panels 0
 		// and 2 stay. For IDs above 3, only panel ID-1 stays. Otherwise panels 0 and 1 stay.
-		if ((MainCamvas.horseID > 2))
+		if (MainCamvas.horseID > 2)
 		{
-			if ((MainCamvas.horseID == 3))
+			if (MainCamvas.horseID == 3)
 			{
 				this.addPanel(1, false);
 				for (int i = 3; i < this.count; i++)
@@ -81,7 +81,7 @@ public class MainCamvas1
 		this.panelComponents.Push(components);
 		this.gcount = components.Length;
 		Debug.Log(("-----" + this.gcount + "-----" + flag));
-		if ((this.gcount <= 0))
+		if (this.gcount <= 0)
 		{
 			return;
 		}

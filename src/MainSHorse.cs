@@ -24,25 +24,25 @@ MonoBehaviour
 		if (state == Game.STATE_RACE)
 		{
 			int i = UnityScript.Lang.UnityBuiltins.parseInt(gameObject.transform.name.Substring(5, 1)) - 1;
-			if ((i == 0))
+			if (i == 0)
 			{
 				Vector3 v = gameObject.transform.position;
                 v.z += 0.16f * DrawHelper.speed;
                 gameObject.transform.position = v;
 			}
-			if ((i == 1))
+			if (i == 1)
 			{
 				Vector3 v = gameObject.transform.position;
                 v.z += 0.18f * DrawHelper.speed;
                 gameObject.transform.position = v;
 			}
-			if ((i == 2))
+			if (i == 2)
 			{
 				Vector3 v = gameObject.transform.position;
                 v.z += 0.2f * DrawHelper.speed;
                 gameObject.transform.position = v;
 			}
-			if (((gameObject.transform.position.z > 38)))
+			if (gameObject.transform.position.z > 38)
 			{
 				Vector3 v = gameObject.transform.position;
                 v.z = 10;

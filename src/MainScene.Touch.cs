@@ -332,8 +332,7 @@ public partial class MainScene : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// 80 is the countdown for how long the hint stays shown. The message must be a string, because
-	/// the cast fails for any other type.
+	/// 80 is the countdown for how long the hint stays shown.
 	/// </summary>
 	public static void showHit(string msg){hitTimes=80;hitStr=msg;}
 	/// <summary>

@@ -14,16 +14,16 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 		full = false;
 		// A stat counts as full only when it exactly equals its max. The purchase code clamps to
 		// max, so a fully bought stat lands on this equality.
-		if ((windowId == 0 && Game.mySpeedPower[nowHorseId] == Game.mySpeedPower_max[nowHorseId])) {
+		if (windowId == 0 && Game.mySpeedPower[nowHorseId] == Game.mySpeedPower_max[nowHorseId]) {
 			full = true;
 		} else { 
-			if ((windowId == 1 && Game.mySpeed[nowHorseId] == Game.mySpeed_max[nowHorseId])) {
+			if (windowId == 1 && Game.mySpeed[nowHorseId] == Game.mySpeed_max[nowHorseId]) {
 				full = true;
 			} else { 
-				if ((windowId == 2 && Game.myRecovery[nowHorseId] == Game.myRecovery_max[nowHorseId])) {
+				if (windowId == 2 && Game.myRecovery[nowHorseId] == Game.myRecovery_max[nowHorseId]) {
 					full = true;
 				} else { 
-					if ((windowId == 3 && Game.myStamina[nowHorseId] == Game.myStamina_max[nowHorseId])) {
+					if (windowId == 3 && Game.myStamina[nowHorseId] == Game.myStamina_max[nowHorseId]) {
 						full = true;
 					}
 				}
@@ -67,7 +67,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 			}
 		}
 		// Ability upgrade windows 0–3: one buy button for the stat that windowId selects.
-		if ((windowId <= 3)) {
+		if (windowId <= 3) {
 			windowHeight = ((int)(550 * DrawHelper.Scale));
 			windowWidth = ((int)(450 * DrawHelper.Scale));
 			// buttonX holds a centre-based position. The Rect at the button subtracts

@@ -308,7 +308,7 @@ public partial class MainScene : MonoBehaviour
 
 		// One localized text line per entry, split on newline; a trailing newline leaves an empty
 		// last entry.
-		Texts = ta.text.ToString().Split("\n"[0]);	
+		Texts = ta.text.Split('\n');	
 		for(int i = 0;i< Texts.Length;i++)
 		{
 			Debug.LogWarning(Texts[i]);
