@@ -42,7 +42,7 @@ public partial class Game : MonoBehaviour {
 	public static void checkFoodAdd2(){
 		
 		
-		if( myFood < 50 ){
+		if( myFood < H_FOOD_DEF ){
 			if( (Time.time - times) >= 1 ){
 				H_FOOD_TIMEDEF -- ;
 

@@ -224,7 +224,7 @@ public partial class Game : MonoBehaviour
 		hTexture[4] = hTexture5;
 		hTexture[5] = hTexture6;
 		hTexture[6] = hTexture7;
-		hHorse = new Transform[6];
+		hHorse = new Transform[H_MAX];
 		hHorse[0] = horse1;
 		hHorse[1] = horse2;
 		hHorse[2] = horse3;

@@ -488,7 +488,7 @@ public partial class Game : MonoBehaviour
             BUTTON_H = (int)(60 * DrawHelper.Scale);
             // An array that already exists is kept, and the six links are reassigned into it.
             if (hHorse == null)
-                hHorse = new Transform[6];
+                hHorse = new Transform[H_MAX];
             hHorse[0] = horse1;
             hHorse[1] = horse2;
             hHorse[2] = horse3;

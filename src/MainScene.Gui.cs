@@ -465,7 +465,7 @@ public partial class MainScene : MonoBehaviour
      Game.my3 + "", -2);
    }
    // The food timer value appears only while food is below 50.
-   if (Game.myFood < 50)
+   if (Game.myFood < Game.H_FOOD_DEF)
    {
     if (DrawHelper.ScreenWidth > 500)
      DrawHelper.drawNumberString(numImg2, (int)(offx1 + 300 * DrawHelper.Scale), (int)(offy1 + (325 + 106) * DrawHelper.Scale),
@@ -774,7 +774,7 @@ public partial class MainScene : MonoBehaviour
     }
    // The money and food bar is centred on a 400 scaled px span.
    barX = (DrawHelper.ScreenWidth - 400 * DrawHelper.Scale) / 2;
-   if (Game.myFood < 50)
+   if (Game.myFood < Game.H_FOOD_DEF)
    {
     if (DrawHelper.ScreenWidth > 500)
      DrawHelper.drawNumberString(numImg2, (int)(barX + 420 * DrawHelper.Scale - 50 * DrawHelper.Scale),
@@ -1078,7 +1078,7 @@ public partial class MainScene : MonoBehaviour
      stateGo = 0;
     }
    barX = (DrawHelper.ScreenWidth - 400 * DrawHelper.Scale) / 2;
-   if (Game.myFood < 50)
+   if (Game.myFood < Game.H_FOOD_DEF)
    {
     if (DrawHelper.ScreenWidth > 500)
      DrawHelper.drawNumberString(numImg2, (int)(barX + 420 * DrawHelper.Scale - 50 * DrawHelper.Scale),

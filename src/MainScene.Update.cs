@@ -375,8 +375,8 @@ public partial class MainScene : MonoBehaviour {
         PlayerPrefs.SetString("Date", curTime);
         if (!curTime.Equals(tempTme))
         {            
-            PlayerPrefs.SetInt("myMoney", PlayerPrefs.GetInt("myMoney", 1000) + 200);            
-            PlayerPrefs.SetInt("myFood", PlayerPrefs.GetInt("myFood", 50) + 10);
+            PlayerPrefs.SetInt("myMoney", PlayerPrefs.GetInt("myMoney", Game.H_MONEY_DEF) + 200);            
+            PlayerPrefs.SetInt("myFood", PlayerPrefs.GetInt("myFood", Game.H_FOOD_DEF) + 10);
             Debug.Log("-----金币/食物：----->" + PlayerPrefs.GetInt("myMoney", 10) + "/" + PlayerPrefs.GetInt("myFood", 10));            
             showSent = true;
         }
