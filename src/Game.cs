@@ -36,7 +36,7 @@ public partial class Game : MonoBehaviour
 
     public static int price = 100;
     public static int foods = 10;
-    public static string hitStr = "";
+    public static string hintText = "";
 
     public static int BUTTON_OK = 1;
     public static int BUTTON_BACK = 2;
@@ -336,7 +336,7 @@ public partial class Game : MonoBehaviour
     public static float camaraZ;
     public static float road1Z;
     public static float road2Z;
-    public static int hitTimes;
+    public static int hintTimes;
 
     public static int curButtonType;
     public static int BUTTON_W;

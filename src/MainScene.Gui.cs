@@ -608,7 +608,7 @@ public partial class MainScene : MonoBehaviour
      PlayerPrefs.SetInt("myMoney", Game.myMoney);
      PlayerPrefs.SetInt("myFood", Game.myFood);
      PlayerPrefs.SetInt("getreword", 1);
-     showHit("GET 5000 Gold & 100 Food!");
+     showHint("GET 5000 Gold & 100 Food!");
     }
    }
   }
@@ -936,7 +936,7 @@ public partial class MainScene : MonoBehaviour
      PlayerPrefs.SetInt("myMoney", Game.myMoney);
      PlayerPrefs.SetInt("myFood", Game.myFood);
      PlayerPrefs.SetInt("getreword", 1);
-     showHit("GET 5000 Gold & 100 Food!");
+     showHint("GET 5000 Gold & 100 Food!");
     }
    }
   }
@@ -1206,7 +1206,7 @@ public partial class MainScene : MonoBehaviour
      PlayerPrefs.SetInt("myMoney", Game.myMoney);
      PlayerPrefs.SetInt("myFood", Game.myFood);
      PlayerPrefs.SetInt("getreword", 1);
-     showHit("GET 5000 Gold & 100 Food!");
+     showHint("GET 5000 Gold & 100 Food!");
     }
    }
   }
@@ -1692,7 +1692,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[1] = 1;
           PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           spanishhorse = null;
           buytime2 = true;
@@ -1746,7 +1746,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[1] = 1;
           PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           spanishhorse = null;
           buytime2 = true;
@@ -1799,7 +1799,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[2] = 1;
           PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           germanhorse = null;
           buytime3 = true;
@@ -1857,7 +1857,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[2] = 1;
           PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           germanhorse = null;
           buytime3 = true;
@@ -1911,7 +1911,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[3] = 1;
           PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           zombiehorse = null;
           buytime4 = true;
@@ -1964,7 +1964,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[3] = 1;
           PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           zombiehorse = null;
           buytime4 = true;
@@ -2016,7 +2016,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[4] = 1;
           PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           liger = null;
           buytime5 = true;
@@ -2071,7 +2071,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[4] = 1;
           PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           buytime5 = true;
           liger = null;
@@ -2123,7 +2123,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[5] = 1;
           PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           eyeworm = null;
           buytime6 = true;
@@ -2177,7 +2177,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[5] = 1;
           PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           eyeworm = null;
           buytime6 = true;
@@ -2232,7 +2232,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[6] = 1;
           PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           horse7 = null;
           buytime7 = true;
@@ -2286,7 +2286,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[6] = 1;
           PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           horse7 = null;
           buytime7 = true;
@@ -2341,7 +2341,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[7] = 1;
           PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           horse8 = null;
           buytime8 = true;
@@ -2395,7 +2395,7 @@ public partial class MainScene : MonoBehaviour
           Game.buyHorse[7] = 1;
           PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
           PlayerPrefs.SetInt("myMoney", Game.myMoney);
-          showHit(Texts[210]);
+          showHint(Texts[210]);
           showWindow = false;
           horse8 = null;
           buytime8 = true;
@@ -2454,7 +2454,7 @@ public partial class MainScene : MonoBehaviour
    }
   // The hint text and busy indicator are drawn after everything else, so they stay on top of
   // dialogs.
-  drawHit();
+  drawHint();
   if (isIndi)
   {
    GUI.Box(new Rect(-50 * DrawHelper.Scale, -50 * DrawHelper.Scale,

@@ -90,7 +90,7 @@ public partial class MainScene : MonoBehaviour
 			PlayerPrefs.SetInt("REG", 1);
 			isReg = 1;
 			showpress = true;
-			showHit(Texts[207]);
+			showHint(Texts[207]);
 		}
 		flurryContainer1 = Resources.Load("Flurry/flurry") as GameObject;
 		if (!buytimes)
@@ -110,7 +110,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get " + gold + "gold in iphone");
 			}
-			showHit(Texts[213] + gold + Texts[215]);
+			showHint(Texts[213] + gold + Texts[215]);
 		}
 		
 		if (food != 0)
@@ -125,7 +125,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get " + food + "food in iphone");
 			}
-			showHit(Texts[213] + food + Texts[214]);
+			showHint(Texts[213] + food + Texts[214]);
 		}
 		
 		if (item == "buyspanishhorse1plus")
@@ -140,7 +140,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse2 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime2 = true;
 		}
 		
@@ -156,7 +156,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse3 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime3 = true;
 		}
 		
@@ -172,7 +172,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse4 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime4 = true;
 		}
 		
@@ -188,7 +188,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horsetame" + (nowHorseId + 1) + "in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 		}
 		
 		if (item == "com.tordavia.horse.liger")
@@ -203,7 +203,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse5 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime5 = true;
 		}
 		
@@ -219,7 +219,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse6 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime6 = true;
 		}
 		
@@ -235,7 +235,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse7 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime7 = true;
 		}
 		
@@ -251,7 +251,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get horse8 in iphone");
 			}
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			buytime8 = true;
 		}
 		
@@ -262,7 +262,7 @@ public partial class MainScene : MonoBehaviour
 			PlayerPrefs.SetInt("giftbuy", 1);
 			Game.myMoney += 20000;
 			Game.myFood += 200;
-			showHit(Texts[209]);
+			showHint(Texts[209]);
 			if (DrawHelper.ScreenWidth > 960)
 			{
 				flurryContainer1.SendMessage("FlurryLogEvent", "get gift in ipad");
@@ -283,18 +283,18 @@ public partial class MainScene : MonoBehaviour
 		showWindow = false;
 	}
 	
-	public static  void  drawHit() 
+	public static  void  drawHint() 
 	{
-		if (hitTimes > 0)
+		if (hintTimes > 0)
 		{
-			hitTimes--;
+			hintTimes--;
 			if (DrawHelper.ScreenWidth > 500)
 			{
-				GUI.Box(new Rect(((DrawHelper.ScreenWidth - 420 * DrawHelper.Scale)) / 2, (DrawHelper.ScreenHeight - 80 * DrawHelper.Scale), (420 * DrawHelper.Scale), (40 * DrawHelper.Scale)), hitStr);
+				GUI.Box(new Rect(((DrawHelper.ScreenWidth - 420 * DrawHelper.Scale)) / 2, (DrawHelper.ScreenHeight - 80 * DrawHelper.Scale), (420 * DrawHelper.Scale), (40 * DrawHelper.Scale)), hintText);
 			}
 			else
 			{
-				GUI.Box(new Rect(((DrawHelper.ScreenWidth - 420 * DrawHelper.Scale)) / 2, (DrawHelper.ScreenHeight - 80 * DrawHelper.Scale), (420 * DrawHelper.Scale), (60 * DrawHelper.Scale)), hitStr);
+				GUI.Box(new Rect(((DrawHelper.ScreenWidth - 420 * DrawHelper.Scale)) / 2, (DrawHelper.ScreenHeight - 80 * DrawHelper.Scale), (420 * DrawHelper.Scale), (60 * DrawHelper.Scale)), hintText);
 			}
 		}
 	}

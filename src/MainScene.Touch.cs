@@ -134,7 +134,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-							showHit(Texts[108]);return;
+							showHint(Texts[108]);return;
 					}
 			}else if(DrawHelper.ScreenWidth==1024||DrawHelper.ScreenWidth==480||DrawHelper.ScreenWidth==960){
 			// Each point's hit box pads the point image by 5 pixels on the left and 10 on the
@@ -145,7 +145,7 @@ public partial class MainScene : MonoBehaviour
 				if(Game.openStage-1>=i)
 				{buttonAudio();stageSelect=i;}
 				else
-				showHit(Texts[108]);return;
+				showHint(Texts[108]);return;
 			}
 			}else if(DrawHelper.ScreenWidth==800){
 				print("---------other---------");
@@ -155,7 +155,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-							showHit(Texts[108]);return;
+							showHint(Texts[108]);return;
 					}
 			}else{
 				for(int i=0;i<15;i++)
@@ -164,7 +164,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-							showHit(Texts[108]);return;
+							showHint(Texts[108]);return;
 					}
 			}
 			//--------------------------
@@ -185,7 +185,7 @@ public partial class MainScene : MonoBehaviour
 						PlayerPrefs.SetInt("starslevel",Game.starslevel);
 					}
 					else{
-						showHit(Texts[108]);
+						showHint(Texts[108]);
 						return;
 					}
 				}
@@ -205,7 +205,7 @@ public partial class MainScene : MonoBehaviour
 						PlayerPrefs.SetInt("starslevel",Game.starslevel);
 					}
 					else{
-						showHit(Texts[108]);
+						showHint(Texts[108]);
 						return;
 					}
 				}
@@ -223,7 +223,7 @@ public partial class MainScene : MonoBehaviour
 						PlayerPrefs.SetInt("starslevel",Game.starslevel);
 					}
 					else{
-						showHit(Texts[108]);
+						showHint(Texts[108]);
 						return;
 					}
 				}
@@ -296,7 +296,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-						{showHit(Texts[108]);return;}
+						{showHint(Texts[108]);return;}
 					}
 			}else if(DrawHelper.ScreenWidth==1024||DrawHelper.ScreenWidth==960){
 				for(int i=15;i<30;i++)
@@ -305,7 +305,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-						{showHit(Texts[108]);return;}
+						{showHint(Texts[108]);return;}
 					}
 			}else if(DrawHelper.ScreenWidth==480 || DrawHelper.ScreenWidth==800){
 				for(int i=15;i<30;i++)
@@ -314,7 +314,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-						{showHit(Texts[108]);return;}
+						{showHint(Texts[108]);return;}
 					}
 			}else{
 				for(int i=15;i<30;i++)
@@ -326,7 +326,7 @@ public partial class MainScene : MonoBehaviour
 						if(Game.openStage-1>=i)
 						{buttonAudio();stageSelect=i;}
 						else
-						{showHit(Texts[108]);break;}
+						{showHint(Texts[108]);break;}
 					}
 			}
 		}
@@ -334,7 +334,7 @@ public partial class MainScene : MonoBehaviour
 	/// <summary>
 	/// 80 is the countdown for how long the hint stays shown.
 	/// </summary>
-	public static void showHit(string msg){hitTimes=80;hitStr=msg;}
+	public static void showHint(string msg){hintTimes=80;hintText=msg;}
 	/// <summary>
 	/// Turning showpress off stops every button in touchPressed that checks it while the scene is
 	/// leaving.

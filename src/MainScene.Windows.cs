@@ -153,7 +153,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 						// Money is deducted and the game saved only after the stat change, so a
 						// save always holds both or neither.
 						Game.myMoney -= (nowHorseId + 1) * 1000;
-						showHit(Texts[127]);
+						showHint(Texts[127]);
 						Game.saveGame();
 					}
 				} else {
@@ -305,7 +305,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 					UnityEngine.PlayerPrefs.SetInt("myMoney", Game.myMoney);
 					UnityEngine.PlayerPrefs.SetInt("myFood", Game.myFood);
 					// The shown amount, 5, must match the food added above.
-					showHit(Texts[211] + 5 + Texts[212]);
+					showHint(Texts[211] + 5 + Texts[212]);
 				}
 			}
 		}
@@ -382,7 +382,7 @@ public partial class MainScene : UnityEngine.MonoBehaviour {
 					Game.myFood += 5;
 					UnityEngine.PlayerPrefs.SetInt("myMoney", Game.myMoney);
 					UnityEngine.PlayerPrefs.SetInt("myFood", Game.myFood);
-					showHit(Texts[211] + 5 + Texts[212]);
+					showHint(Texts[211] + 5 + Texts[212]);
 				}
 			}
 		}

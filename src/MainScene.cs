@@ -38,7 +38,7 @@ public partial class MainScene : MonoBehaviour
 
     [HideInInspector]public static int windowHeight = 500;
     [HideInInspector]public static int windowWidth = 400;
-	[HideInInspector]public static string hitStr = "";
+	[HideInInspector]public static string hintText = "";
 
 	[HideInInspector]public static bool showpress = true;
 	[HideInInspector]public static string infostr = "";
@@ -222,7 +222,7 @@ public partial class MainScene : MonoBehaviour
 	[HideInInspector]public static int todayGetFood = 0;
 	[HideInInspector]public static int checkTimes = 0;
 
-	[HideInInspector]public static int hitTimes = 0;
+	[HideInInspector]public static int hintTimes = 0;
 	[HideInInspector]public static int dispOffY;
 	
 	[HideInInspector]public static int runs = 0;
@@ -322,7 +322,7 @@ public partial class MainScene : MonoBehaviour
 		Game.curState = Game.STATE_RACE;
         print("Start load");
 
-		Game.hitTimes = 0;
+		Game.hintTimes = 0;
 		
 		// The intro animation offsets are static, so they are reset here to replay the menu
 		// entrance on every visit.
