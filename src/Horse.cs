@@ -77,6 +77,7 @@ public class Horse
 			{
 				return;
 			}
+			// The draw is not used; it only moves the random sequence on, as it always has.
 			UnityEngine.Random.Range(.1f, .3f);
 			// The horse index comes from the sixth character of the object name, which must be a
 			// digit from 1 to 9. For example a name like "horse3" gives k=2.
